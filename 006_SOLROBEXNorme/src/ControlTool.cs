@@ -23,7 +23,7 @@ namespace SOLROBEX.Norme
 	[System.SerializableAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="SOLROBEXNorme")]
-	public class ControlTool : IEquatable<ControlTool>
+	public class ControlToolDescription : IEquatable<ControlToolDescription>
 	{
 		
 		private string[] defaultPathsField;
@@ -32,7 +32,7 @@ namespace SOLROBEX.Norme
 		
 		private string[] messagesField;
 		
-		private ControlToolURLs uRLsField;
+		private ControlToolDescriptionURLs uRLsField;
 		
 		private string idField;
 		
@@ -88,7 +88,7 @@ namespace SOLROBEX.Norme
 		}
 		
 		/// <remarks/>
-		public ControlToolURLs URLs {
+		public ControlToolDescriptionURLs URLs {
 			get {
 				return this.uRLsField;
 			}
@@ -196,9 +196,15 @@ namespace SOLROBEX.Norme
 			}
 		}
 		
-		public ControlTool Clone()
+		/// <summary>
+		/// Niveau de contrôle de l'outil, transmis à sa session et à la fusion de ses anomalies.
+		/// </summary>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public int Niveau { get; set; }
+		
+		public ControlToolDescription Clone()
 		{
-			ControlTool clone = new ControlTool()
+			ControlToolDescription clone = new ControlToolDescription()
 			{
 				ID = ID,
 				DefaultPaths = DefaultPaths,
@@ -212,6 +218,7 @@ namespace SOLROBEX.Norme
 				CleID = CleID,
 				CleRaison = CleRaison,
 				CleSiren = CleSiren,
+				Niveau = Niveau,
 				URLs = URLs,
 				_Settings = this._Settings.Clone(),
 				_UpToDate = this._UpToDate
@@ -255,7 +262,7 @@ namespace SOLROBEX.Norme
 		[System.Xml.Serialization.XmlIgnore()]
 		public bool IsFound
 		{
-			get { return File.Exists(this.Path); }
+			get { return System.IO.File.Exists(this.Path); }
 		}
 
 		/// <remarks/>
@@ -410,7 +417,7 @@ namespace SOLROBEX.Norme
 						if (!string.IsNullOrEmpty(p))
 						{
 							string p2 = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables(p), this.ExeName);
-							if (!verifiedPaths.Contains(p2) && File.Exists(p2))
+							if (!verifiedPaths.Contains(p2) && System.IO.File.Exists(p2))
 								verifiedPaths.Add(p2);
 						}
 					}
@@ -420,7 +427,7 @@ namespace SOLROBEX.Norme
 					foreach (string dp in this.DefaultPaths)
 					{
 						string p2 = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables(dp), this.ExeName);
-						if (!verifiedPaths.Contains(p2) && File.Exists(p2))
+						if (!verifiedPaths.Contains(p2) && System.IO.File.Exists(p2))
 							verifiedPaths.Add(p2);
 					}
 				}
@@ -502,7 +509,7 @@ namespace SOLROBEX.Norme
 			
 			bool success = this.Run(paramfile, exited);
       if (exited == null)
-        File.Delete(paramfile);
+        System.IO.File.Delete(paramfile);
 
 			return success;
 		}
@@ -558,7 +565,7 @@ namespace SOLROBEX.Norme
 			return this.ID.ToUpperInvariant().GetHashCode();
 		}
 		
-		public bool Equals(ControlTool other)
+		public bool Equals(ControlToolDescription other)
 		{
 			return this.ID.Equals(other.ID,StringComparison.InvariantCultureIgnoreCase);
 		}

@@ -258,7 +258,7 @@ namespace SOLROBEX.Norme {
         public void Save(string path) {
             // Written back in Windows-1252, the same encoding used to read, so accented characters
             // survive the round trip.
-            File.WriteAllLines(path, _Rawlines.Select(l => l.ToString()), Encoding.GetEncoding("Windows-1252"));
+            System.IO.File.WriteAllLines(path, _Rawlines.Select(l => l.ToString()), Encoding.GetEncoding("Windows-1252"));
         }
         protected virtual Line GetLine(string data) {
             // Blank lines and lines starting with '!' after leading spaces are comments: they

@@ -109,7 +109,8 @@ namespace SOLROBEX.Norme
             string tmpValue = sourceValue;
             switch (this.nature)
             {
-                case NatureType.Numerique:
+                case NatureType.Decimal:
+                case NatureType.Integer:
                     decimal tmpDecimal = 0;
                     // Spaces are removed, and both '.' and ',' become the current culture's
                     // decimal separator, so "1 234,5" and "1234.5" both parse as 1234.5. A failed
@@ -122,7 +123,7 @@ namespace SOLROBEX.Norme
                     if (
                         (tmpDecimal == 0 && rubriqueConstraint != null && !rubriqueConstraint.ZeroAccepted) ||
                         (String.IsNullOrEmpty(this.sourceValue) &&
-                        this.RubriqueExistence.Usage != Existence.ExistenceUsage.Optional)
+                        this.RubriqueExistence.Usage != RubriqueUsage.Facultative)
                         )
                         tmpValue = String.Empty;
                     else
@@ -179,7 +180,8 @@ namespace SOLROBEX.Norme
             {
                 switch (this.nature)
                 {
-                    case NatureType.Numerique:
+                    case NatureType.Decimal:
+                    case NatureType.Integer:
                         decimal tmpDecimal = 0;
 
                         if (!String.IsNullOrEmpty(tmpValue))
@@ -217,7 +219,7 @@ namespace SOLROBEX.Norme
                             if (
                                 (tmpDecimal == 0 && rubriqueConstraint != null && !rubriqueConstraint.ZeroAccepted) ||
                                 (String.IsNullOrEmpty(this.sourceValue) &&
-                                this.RubriqueExistence.Usage != Existence.ExistenceUsage.Optional)
+                                this.RubriqueExistence.Usage != RubriqueUsage.Facultative)
                                 )
                                 tmpValue = String.Empty;
                             else
@@ -225,7 +227,7 @@ namespace SOLROBEX.Norme
                         }
                         break;
                     case NatureType.Alphanumerique:
-                        if (rule.RuleType == RuleType.Uppercase)
+                        if (rule.RuleType == RuleType.UpperCase)
                         {
                             tmpValue = tmpValue.ToUpper();
                         }
@@ -272,7 +274,8 @@ namespace SOLROBEX.Norme
             {
                 switch (this.Nature)
                 {
-                    case NatureType.Numerique:
+                    case NatureType.Decimal:
+                    case NatureType.Integer:
                         decimal tmpDecimal = 0;
 
                         if (decimal.TryParse(tmpValue, out tmpDecimal))

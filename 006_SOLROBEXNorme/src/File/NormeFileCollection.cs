@@ -125,6 +125,19 @@ namespace SOLROBEX.Norme.File
             }
         }
 
+        /// <summary>
+        /// Formats de toutes les normes : fichiers générés et bases de travail.
+        /// </summary>
+        public FileFilter FileDialogFilter
+        {
+            get
+            {
+                FileFilter ff = GeneratedFileDialogFilter;
+                ff.Add(DatabaseFileDialogFilter);
+                return ff;
+            }
+        }
+
         public FileFilter DatabaseFileDialogFilter
         {
             get
