@@ -159,6 +159,12 @@ namespace SOLROBEX.Norme {
         [XmlAttribute()]
         public string RubriqueMessage { get; set; }
 
+        /// <summary>
+        /// Code de la rubrique qui porte la référence, tirée au hasard, de chaque déclaration.
+        /// </summary>
+        [XmlAttribute()]
+        public string RubriqueReference { get; set; }
+
         [XmlAttribute()]
         public string SousGroupeSalarie { get; set; }
 

@@ -18,6 +18,13 @@ namespace SOLROBEX.Norme {
         public string DisplayNameWhenEmpty { get; set; }
 
         /// <summary>
+        /// Libellé d'une occurrence, où {CODE} est remplacé par la valeur de la rubrique CODE ;
+        /// DisplayNameWhenEmpty sert quand il ne donne rien.
+        /// </summary>
+        [XmlAttribute()]
+        public string DisplayName { get; set; }
+
+        /// <summary>
         /// Avec UseGroup, les occurrences sont rassemblées sous un noeud nommé GroupName.
         /// </summary>
         [XmlAttribute()]
