@@ -11,7 +11,7 @@ namespace SOLROBEX.Norme {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [XmlType(Namespace = "SOLROBEXNorme")]
     [XmlRoot("Norme", Namespace = "SOLROBEXNorme", IsNullable = false)]
-    public class Norme {
+    public partial class Norme {
 
         [XmlAttribute()]
         public string Nom { get; set; }
@@ -145,7 +145,7 @@ namespace SOLROBEX.Norme {
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [XmlType(Namespace = "SOLROBEXNorme")]
-    public class References {
+    public partial class References {
 
         /// <summary>
         /// Code de la rubrique qui porte le nom de la norme dans les fichiers déclarés.

@@ -10,7 +10,7 @@ namespace SOLROBEX.Norme {
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [XmlType(Namespace = "SOLROBEXNorme")]
-    public class Rubrique {
+    public partial class Rubrique {
 
         [XmlAttribute()]
         public string Code { get; set; }

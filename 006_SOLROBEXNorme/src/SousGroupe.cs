@@ -9,7 +9,7 @@ namespace SOLROBEX.Norme {
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [XmlType(Namespace = "SOLROBEXNorme")]
-    public class SousGroupe {
+    public partial class SousGroupe {
 
         [XmlAttribute()]
         public string Code { get; set; }
