@@ -426,7 +426,7 @@ namespace SOLROBEX.Norme
 				{
 					foreach (string dp in this.DefaultPaths)
 					{
-						string p2 = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables(dp), this.ExeName);
+						string p2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Environment.ExpandEnvironmentVariables(dp), this.ExeName);
 						if (!verifiedPaths.Contains(p2) && System.IO.File.Exists(p2))
 							verifiedPaths.Add(p2);
 					}
