@@ -21,7 +21,7 @@ namespace SOLROBEX.Database
     [Serializable]
     [XmlType(Namespace = Fichier.XmlNamespace)]
     [XmlRoot("Fichier", Namespace = Fichier.XmlNamespace, IsNullable = false)]
-    public class Fichier
+    public partial class Fichier
     {
         public const string XmlNamespace = "http://tempuri.org/SOLROBEXDatabase.xsd";
 

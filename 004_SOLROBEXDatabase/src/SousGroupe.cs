@@ -18,7 +18,7 @@ namespace SOLROBEX.Database
     [Serializable]
     [XmlType(Namespace = Fichier.XmlNamespace)]
     [XmlRoot("SousGroupe", Namespace = Fichier.XmlNamespace, IsNullable = false)]
-    public class SousGroupe : INotifyPropertyChanged, IContextProvider, IComparable<SousGroupe>
+    public partial class SousGroupe : INotifyPropertyChanged, IContextProvider, IComparable<SousGroupe>
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
