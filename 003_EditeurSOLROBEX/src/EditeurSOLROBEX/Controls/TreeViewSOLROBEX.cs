@@ -9,10 +9,10 @@ using Tools.Form.TreeViewAspect;
 
 namespace EditeurSOLROBEX.Controls
 {
-    public class TreeViewDADSU : TreeView
+    public class TreeViewSOLROBEX : TreeView
     {
         #region Constructors
-        public TreeViewDADSU()
+        public TreeViewSOLROBEX()
         {
         }
         #endregion
@@ -37,7 +37,20 @@ namespace EditeurSOLROBEX.Controls
         public Fichier Fichier
         {
             get { return fichier; }
-            set { fichier = value; }
+            set
+            {
+                if (fichier != null)
+                {
+                    fichier.SousGroupeAdded -= OnAddSousGroupeFichier;
+                    fichier.SousGroupeDeleted -= OnDeleteSousGroupeFichier;
+                }
+                fichier = value;
+                if (fichier != null)
+                {
+                    fichier.SousGroupeAdded += OnAddSousGroupeFichier;
+                    fichier.SousGroupeDeleted += OnDeleteSousGroupeFichier;
+                }
+            }
         }
         #endregion
 
@@ -156,9 +169,7 @@ namespace EditeurSOLROBEX.Controls
                 string parentSousGroupesID = (node.Parent.Tag as SousGroupe).ID;
                 groupNodes[parentSousGroupesID].Remove(code);
             }
-            // Nodes.Remove is called on the top-level collection, for nested nodes as well as root
-            // nodes.
-            Nodes.Remove(node);
+            node.Remove();
             if(rParent)
                 RemoveTreeNode(parent);
         }
@@ -234,7 +245,7 @@ namespace EditeurSOLROBEX.Controls
                 {
                     string parentID = null;
                     if (grp.Parent != null) parentID = grp.Parent.ID;
-                    TreeNode fkg = new TreeNode(grp.Structure.GroupName);
+                    TreeNode fkg = new TreeNodeVirtual(grp.Structure);
                     fkg.SelectedImageKey = fkg.ImageKey = imagesManager.GetImageKey(grp.Structure.GroupName);
                     fkg.Tag = grp.Structure.Code;
                     // The group node is expanded when the parent is Replie. The later else branch
@@ -255,9 +266,9 @@ namespace EditeurSOLROBEX.Controls
         {
             if (String.IsNullOrEmpty(grpID))
             {
-                // An empty ID selects the first root node, which throws when the tree has no
-                // nodes.
-                this.SelectedNode = this.Nodes[0];
+                // An empty ID selects the first root node, if any.
+                if (this.Nodes.Count > 0)
+                    this.SelectedNode = this.Nodes[0];
                 return;
             }
             if (!treeNodeByID.ContainsKey(grpID)) return;
@@ -396,7 +407,7 @@ namespace EditeurSOLROBEX.Controls
                 {
                     string parentID = null;
                     if (parentGrp != null) parentID = parentGrp.ID;
-                    TreeNode fkg = new TreeNode(grp.Structure.GroupName);
+                    TreeNode fkg = new TreeNodeVirtual(grp.Structure);
                     fkg.SelectedImageKey = fkg.ImageKey = imagesManager.GetImageKey(grp.Structure.GroupName);
                     fkg.Tag = grp.Structure.Code;
                     TreeNode grpNode = this.AddTreeNode(fkg, parentID, false, parentGrp != null && !parentGrp.Structure.Replie);
@@ -419,6 +430,99 @@ namespace EditeurSOLROBEX.Controls
                 AddGroupeAsTreeNode(grp2, grp, progress);
             }
             
+        }
+
+        /// <summary>
+        /// Reconstruit l'arbre du fichier et déplie les noeuds gardés dans expanded.
+        /// </summary>
+        public void RefreshAll(IProgression progress, EditeurSOLROBEX.Utilities.ExpandedItems expanded)
+        {
+            Clear();
+            RefreshAll(progress);
+            if (expanded != null && expanded.Count > 0)
+                ApplyExpanded(Nodes, expanded);
+        }
+
+        /// <summary>
+        /// Garde dans expanded les clefs des noeuds dépliés.
+        /// </summary>
+        public void FillExpanded(EditeurSOLROBEX.Utilities.ExpandedItems expanded)
+        {
+            expanded.Clear();
+            FillExpanded(Nodes, expanded);
+        }
+
+        private void FillExpanded(TreeNodeCollection nodes, EditeurSOLROBEX.Utilities.ExpandedItems expanded)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.IsExpanded)
+                {
+                    expanded.Add(NodeKey(node));
+                    FillExpanded(node.Nodes, expanded);
+                }
+            }
+        }
+
+        private void ApplyExpanded(TreeNodeCollection nodes, EditeurSOLROBEX.Utilities.ExpandedItems expanded)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (expanded.Contains(NodeKey(node)))
+                {
+                    node.Expand();
+                    ApplyExpanded(node.Nodes, expanded);
+                }
+                else
+                    node.Collapse();
+            }
+        }
+
+        /// <summary>
+        /// Clef stable d'un noeud : le chemin des codes, chaque sous-groupe avec son rang parmi
+        /// ceux de même code (ex. "S20.G00.05#0/S21.G00.06#0/S21.G00.30").
+        /// </summary>
+        private static string NodeKey(TreeNode node)
+        {
+            string key;
+            SousGroupe sg = node.Tag as SousGroupe;
+            if (sg == null)
+                key = node.Tag as string;
+            else
+            {
+                int rank = 0;
+                foreach (SousGroupe sibling in sg.Parent == null ? sg.Fichier.SafeSousGroupes : sg.Parent.SafeSousGroupes)
+                {
+                    if (sibling == sg)
+                        break;
+                    if (sibling.Code == sg.Code)
+                        rank++;
+                }
+                key = sg.Code + "#" + rank;
+            }
+            return node.Parent == null ? key : NodeKey(node.Parent) + "/" + key;
+        }
+
+        /// <summary>
+        /// Les sous-groupes différés s'écrivent en italique grisé.
+        /// </summary>
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            SousGroupe sg = e.Node.Tag as SousGroupe;
+            if (sg == null || !sg.IsDelayed || e.Bounds.IsEmpty)
+            {
+                e.DrawDefault = true;
+                base.OnDrawNode(e);
+                return;
+            }
+            using (System.Drawing.Font italic = new System.Drawing.Font(e.Node.NodeFont ?? Font, System.Drawing.FontStyle.Italic))
+            {
+                bool selected = (e.State & TreeNodeStates.Selected) != 0;
+                if (selected)
+                    e.Graphics.FillRectangle(System.Drawing.SystemBrushes.Highlight, e.Bounds);
+                TextRenderer.DrawText(e.Graphics, e.Node.Text, italic, e.Bounds, selected ? System.Drawing.SystemColors.HighlightText : System.Drawing.SystemColors.GrayText, TextFormatFlags.VerticalCenter);
+            }
+            base.OnDrawNode(e);
         }
 
         #region EventsHandlers
