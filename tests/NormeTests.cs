@@ -31,8 +31,8 @@ namespace SOLROBEX.Tests
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(Path.Combine(dir, "Exemple"));
             foreach (string f in Directory.GetFiles(Path.Combine(NormesDir, "Exemple")))
-                File.Copy(f, Path.Combine(dir, "Exemple", Path.GetFileName(f)));
-            File.WriteAllText(Path.Combine(dir, "abime.xml"), "<Norme xmlns=\"SOLROBEXNorme\"><pas fermé");
+                System.IO.File.Copy(f, Path.Combine(dir, "Exemple", Path.GetFileName(f)));
+            System.IO.File.WriteAllText(Path.Combine(dir, "abime.xml"), "<Norme xmlns=\"SOLROBEXNorme\"><pas fermé");
             NormeFileCollection normes = new NormeFileCollection();
             normes.DetectNormes(dir);
 

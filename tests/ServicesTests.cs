@@ -14,7 +14,7 @@ namespace SOLROBEX.Tests
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             string declaration = Path.Combine(dir, "declaration.xdsn");
-            File.WriteAllText(declaration, "S10.G00.00.001,'SOLROBEX'");
+            System.IO.File.WriteAllText(declaration, "S10.G00.00.001,'SOLROBEX'");
             Mail mail = new Mail();
             mail.AddAttachment(declaration);
             mail.AddRecipientTo("support@example.org");
@@ -22,11 +22,11 @@ namespace SOLROBEX.Tests
             mail.Subject = "Erreurs";
             mail.Body = "Bonjour,";
 
-            string eml = File.ReadAllText(mail.WriteMessage(Path.Combine(dir, "out")));
+            string eml = System.IO.File.ReadAllText(mail.WriteMessage(Path.Combine(dir, "out")));
             Assert.Contains("To: support@example.org", eml);
             Assert.Contains("X-Unsent: 1", eml);
             Assert.Contains("attachment; filename=declaration.xdsn", eml);
-            Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(declaration)), eml);
+            Assert.Contains(Convert.ToBase64String(System.IO.File.ReadAllBytes(declaration)), eml);
 
             mail = new Mail();
             mail.AddAttachment(Path.Combine(dir, "absent.xdsn"));

@@ -12,14 +12,24 @@ namespace SOLROBEX.File
     /// <summary>
     /// Classe permettant de lire ou d'écrire un fichier de Format TXT
     /// </summary>
-    public class FileFormatTXT: FileFormatBase
+    public class FileFormatSOLROBEXText: FileFormatBase
     {
         /// <summary>
-        /// Initializes a new instance of the FileFormatTXT class.
+        /// Initializes a new instance of the FileFormatSOLROBEXText class.
         /// </summary>
-        public FileFormatTXT()
+        public FileFormatSOLROBEXText(Norme.Generator generator)
         {
         }
+
+        /// <summary>
+        /// Rempli par l'export, s'il est donné : la rubrique de chaque ligne écrite (numérotées depuis 1).
+        /// </summary>
+        public Dictionary<int, SOLROBEX.Database.Rubrique> LineToRub { get; set; }
+
+        /// <summary>
+        /// Export pour l'outil de contrôle (pas une déclaration) ; le fichier écrit est le même.
+        /// </summary>
+        public bool ExportAsDemo { get; set; }
 
         #region Load
 
@@ -35,7 +45,7 @@ namespace SOLROBEX.File
                 SOLROBEX.Database.Rubrique currentRubrique = null;
                 
                 /* Ouvrir le fichier */
-                StreamReader sr = new StreamReader(filePath, Encoding.Default);
+                StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("ISO-8859-1"));
                 int nb = 0;
                 // Boucle sur toutes les lignes
                 while (true)
@@ -50,22 +60,22 @@ namespace SOLROBEX.File
                     if (!string.IsNullOrEmpty(line))
                     {
                         // Récupèrer le contenu de la rubrique
-                        string[] args = line.Split(new char[] { ',' });
+                        string[] args = line.Split(new char[] { ',' }, 2);
                         string backValue;
                         // Si le parent est valide
-                        if (parent != null)
+                        if (parent != null && Norme.Norme.GetRubrique(args[0]) != null)
                         {
                             // currentRubrique is non-null here because parent is only set in the
                             // same pass that creates a rubrique, or on an unknown first line where
                             // parent stays null.
                             backValue = currentRubrique.Code;
                             // Remonter chaque groupe tant que le code n'est pas supérieur à la dernière rubrique
-                            while (string.Compare(args[0], backValue) <= 0)
+                            while (parent != null && string.Compare(args[0], backValue) <= 0)
                             {
                                 // On monte vers le parent
                                 parent = parent.Parent;
                                 // Récupérer la derniere rubrique du parent
-                                if (parent.Rubriques != null && parent.Rubriques.Count > 0)
+                                if (parent != null && parent.Rubriques != null && parent.Rubriques.Count > 0)
                                 {
                                     backValue = parent.Rubriques[parent.Rubriques.Count - 1].Code;
                                 }
@@ -161,21 +171,20 @@ namespace SOLROBEX.File
 
                         // Construire les règles de la rubrique
                         SOLROBEX.Norme.ProcessRules rules = new SOLROBEX.Norme.ProcessRules(currentRubrique.Structure.GetExistence(currentRubrique.Context));
-                        rules.Nature = rubrique.Nature.Value;
+                        rules.Nature = rubrique.Nature;
                         rules.Constraint = currentRubrique.Constraint;
                         rules.Length = currentRubrique.Length;
                         rules.Rules = currentRubrique.Rules;
-                        // The value is the second comma-separated field with surrounding single
-                        // quotes removed. A line without a comma makes args[1] throw
-                        // IndexOutOfRangeException, which is not caught here. Values containing
-                        // commas are cut at the first one.
-                        rules.SourceValue = args[1].Trim(new char[] { '\'' });
+                        // The value is the rest of the line after the first comma with surrounding
+                        // single quotes removed; a line without a comma gives an empty value.
+                        rules.SourceValue = args.Length > 1 ? args[1].Trim(new char[] { '\'' }) : string.Empty;
                         // Récupèrer la valeur issue du processeur de règles de la rubrique
                         string value = rules.ProcessValueReverse();
-                        switch (rubrique.Nature.Value)
+                        switch (rubrique.Nature)
                         {
-                            case SOLROBEX.Norme.NatureType.Numeric:
-                            case SOLROBEX.Norme.NatureType.Alphanumeric:
+                            case SOLROBEX.Norme.NatureType.Time:
+                            case SOLROBEX.Norme.NatureType.FixedCodeList:
+                            case SOLROBEX.Norme.NatureType.Alphanumerique:
                                 {
                                     currentRubrique.Value = value;
                                     break;
@@ -204,7 +213,8 @@ namespace SOLROBEX.File
                                     }
                                     break;
                                 }
-                            case SOLROBEX.Norme.NatureType.Parameter:
+                            case SOLROBEX.Norme.NatureType.Integer:
+                            case SOLROBEX.Norme.NatureType.Decimal:
                                 {
                                     decimal d = 0;
                                     // Spaces are dropped and both '.' and ',' become the current
@@ -233,7 +243,7 @@ namespace SOLROBEX.File
             catch (FileNotFoundException ex)
             {
                 Error err = new Error();
-                err.Type = Error.ErrorType.Critical;
+                err.Type = Error.ErrorType.Fatal;
                 err.Title = Properties.Resources.LoadErrorTitle;
                 err.Message = string.Format("{0} ({1}).", Properties.Resources.FileNotFound, ex.Message);
                 Errors.Add(err);
@@ -242,7 +252,7 @@ namespace SOLROBEX.File
             catch (DirectoryNotFoundException ex)
             {
                 Error err = new Error();
-                err.Type = Error.ErrorType.Critical;
+                err.Type = Error.ErrorType.Fatal;
                 err.Title = Properties.Resources.LoadErrorTitle;
                 err.Message = string.Format("{0} ({1}).", Properties.Resources.FileNotFound, ex.Message);
                 Errors.Add(err);
@@ -251,7 +261,7 @@ namespace SOLROBEX.File
             catch (IOException ex)
             {
                 Error err = new Error();
-                err.Type = Error.ErrorType.Critical;
+                err.Type = Error.ErrorType.Fatal;
                 err.Title = Properties.Resources.LoadErrorTitle;
                 err.Message = string.Format("{0} ({1}).", Properties.Resources.FileReadError, ex.Message);
                 Errors.Add(err);
@@ -275,7 +285,7 @@ namespace SOLROBEX.File
                 using (StreamWriter sw = new StreamWriter(filePath, false, Encoding.GetEncoding("ISO-8859-1")))
                 {
                     // Ecrire le fichier
-                    Database.WriteFileTXT(sw, Progress, false);
+                    Database.WriteFileTXT(sw, Progress, WriteDelayed, LineToRub);
                 }
                 // Any exception outside the IO family propagates to the caller instead of being
                 // reported through Errors.
@@ -284,7 +294,7 @@ namespace SOLROBEX.File
             catch (FileNotFoundException ex)
             {
                 Error err = new Error();
-                err.Type = Error.ErrorType.Critical;
+                err.Type = Error.ErrorType.Fatal;
                 err.Title = Properties.Resources.WriteErrorTitle;
                 err.Message = string.Format("{0} ({1}).", Properties.Resources.FileNotFound, ex.Message);
                 Errors.Add(err);
@@ -293,7 +303,7 @@ namespace SOLROBEX.File
             catch (DirectoryNotFoundException ex)
             {
                 Error err = new Error();
-                err.Type = Error.ErrorType.Critical;
+                err.Type = Error.ErrorType.Fatal;
                 err.Title = Properties.Resources.WriteErrorTitle;
                 err.Message = string.Format("{0} ({1}).", Properties.Resources.FileNotFound, ex.Message);
                 Errors.Add(err);
@@ -302,7 +312,7 @@ namespace SOLROBEX.File
             catch (IOException ex)
             {
                 Error err = new Error();
-                err.Type = Error.ErrorType.Critical;
+                err.Type = Error.ErrorType.Fatal;
                 err.Title = Properties.Resources.WriteErrorTitle;
                 err.Message = string.Format("{0} ({1}).", Properties.Resources.FileReadError, ex.Message);
                 Errors.Add(err);
