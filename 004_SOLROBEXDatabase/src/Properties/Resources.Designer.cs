@@ -227,5 +227,32 @@ namespace SOLROBEX.Database.Properties {
                 return ResourceManager.GetString("CheckTooMany", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Valeur {0} gardée à la fusion, la valeur {1} est écartée..
+        /// </summary>
+        internal static string MergeConflict {
+            get {
+                return ResourceManager.GetString("MergeConflict", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le sous-groupe différé {0} n'a pas de place dans le fichier : il est ignoré..
+        /// </summary>
+        internal static string DelayedNoPlace {
+            get {
+                return ResourceManager.GetString("DelayedNoPlace", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à La règle de remplacement n'a pas pu être appliquée dans {0} : {1}.
+        /// </summary>
+        internal static string ReplaceRuleFailed {
+            get {
+                return ResourceManager.GetString("ReplaceRuleFailed", resourceCulture);
+            }
+        }
     }
 }

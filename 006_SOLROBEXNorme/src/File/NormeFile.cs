@@ -84,7 +84,7 @@ namespace SOLROBEX.Norme.File
                 return;
             List<Rubrique> scripted = new List<Rubrique>();
             StringBuilder code = new StringBuilder("namespace SOLROBEX.Norme.Scripts { public static class Script {\n");
-            foreach (SousGroupe sg in Norme.AllSousGroupes)
+            foreach (SousGroupe sg in Norme.ScriptSousGroupes)
             {
                 if (sg.Rubriques == null)
                     continue;
