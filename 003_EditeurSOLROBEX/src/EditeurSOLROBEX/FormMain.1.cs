@@ -28,6 +28,7 @@ namespace EditeurSOLROBEX
         #region Etat
 
         private Fichier currentDB;
+        private FileFormatBase importing;
         private string currentFilePath;
         private DocumentationIndex documentation;
         private IDictionary<int, ControlToolInfoStorage> controlTools = new Dictionary<int, ControlToolInfoStorage>();
@@ -177,6 +178,69 @@ namespace EditeurSOLROBEX
         #endregion
 
         #region Fin d'import
+
+        /// <summary>
+        /// Fin d'un import (fil de l'import) : rapport d'erreurs, règle de remplacement, fusion
+        /// des données différées, puis le fichier devient le fichier courant.
+        /// </summary>
+        private void OnImportEnd(FileFormatBase.ProcessType type, string pathname, bool isNative, Fichier file, ErrorCollection errors, IProgression progress)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new FileFormatBase.ProcessEnd(OnImportEnd), type, pathname, isNative, file, errors, progress);
+                return;
+            }
+            ImportEndParams param = (ImportEndParams)importing.CallbackParams;
+            if (file != null && param.ApplyReplaceRules != ReplaceRuleToApply.None)
+                file.ApplyReplaceRules(param.ApplyReplaceRules, errors);
+            if (file != null && Arguments.StartAction == ProgramArguments.TypeStartAction.MergeDelayed && !string.IsNullOrEmpty(param.ParamPath))
+            {
+                FileFormatBase source = new SOLROBEX.File.SourceAnalyzer.StandardDetector(normes, param.ParamPath).Analyze();
+                if (source != null)
+                {
+                    source.OnProcessEnd += delegate (FileFormatBase.ProcessType t, string delayedPath, bool n, Fichier delayed, ErrorCollection delayedErrors, IProgression p)
+                    {
+                        BeginInvoke(new MethodInvoker(delegate
+                        {
+                            errors.Add(delayedErrors);
+                            if (delayed != null)
+                                file.MergeDelayed(delayed, errors);
+                            EndImport(pathname, isNative, file, errors, progress, param);
+                        }));
+                    };
+                    source.StartImport(param.ParamPath);
+                    return;
+                }
+            }
+            EndImport(pathname, isNative, file, errors, progress, param);
+        }
+
+        private void EndImport(string pathname, bool isNative, Fichier file, ErrorCollection errors, IProgression progress, ImportEndParams param)
+        {
+            // Un fichier qui n'est pas une base n'est pas écrasé par l'enregistrement : sans autre
+            // chemin, il est enregistré à côté (fenêtre cachée) ou sous un nouveau nom.
+            string path = param.NewPathName;
+            if (!isNative && path == pathname)
+                path = Visible ? null : Path.ChangeExtension(pathname, Fichier.Extension);
+            if (file != null)
+            {
+                AttachDB(file, path, param.ParamPath, progress, path == null || param.ApplyReplaceRules != ReplaceRuleToApply.None || !isNative);
+                if (Arguments.StartAction == ProgramArguments.TypeStartAction.DeclareInteractif
+                    || Arguments.StartAction == ProgramArguments.TypeStartAction.DeclareTo
+                    || Arguments.StartAction == ProgramArguments.TypeStartAction.MergeDelayed)
+                {
+                    progressCleanup = new FormProgress();
+                    progressCleanup.Reset();
+                    progressCleanup.RefreshProgression(Properties.Resources.ProgressCleanup, 0);
+                    progressCleanup.Show();
+                }
+            }
+            ((IDisposable)progress).Dispose();
+            if (errors.Count > 0 && Visible)
+                new FormGenericErrorReport(errors, FormGenericErrorReport.ProcessType.Import, pathname).ShowDialog(this);
+            if (file == null && !Visible)
+                Close();
+        }
 
         #endregion
 

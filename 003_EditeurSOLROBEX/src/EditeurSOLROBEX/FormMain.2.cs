@@ -100,6 +100,7 @@ namespace EditeurSOLROBEX
             // Importing is asynchronous: OnImportEnd gets the result, and CallbackParams carry the
             // target path, the parameter path and the replace rule to it.
             fichier.OnProcessEnd += OnImportEnd;
+            importing = fichier;
 
             // The import is started before the modal progress dialog opens, so it must run off the
             // UI thread; ShowDialog blocks here until the progress form is closed, presumably from
@@ -844,11 +845,11 @@ namespace EditeurSOLROBEX
                     SOLROBEX.Database.ReplaceRuleToApply rule;
                     if (Arguments.StartAction == ProgramArguments.TypeStartAction.NewReplace)
                     {
-                        rule = SOLROBEX.Database.ReplaceRuleToApply.ReplaceAccumulateYear;
+                        rule = SOLROBEX.Database.ReplaceRuleToApply.ReplaceCancel;
                     }
                     else
                     {
-                        rule = SOLROBEX.Database.ReplaceRuleToApply.CancelAccumulateYear;
+                        rule = SOLROBEX.Database.ReplaceRuleToApply.Cancel;
                     }
 
                     if (!string.IsNullOrEmpty(Arguments.Template))

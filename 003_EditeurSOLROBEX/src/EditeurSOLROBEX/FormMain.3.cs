@@ -16,6 +16,8 @@ using SOLROBEX.Norme;
 
 using EditeurSOLROBEX.Controls;
 
+using SousGroupe = SOLROBEX.Database.SousGroupe;
+using Rubrique = SOLROBEX.Database.Rubrique;
 namespace EditeurSOLROBEX
 {
     public partial class FormMain : Form
@@ -117,7 +119,7 @@ namespace EditeurSOLROBEX
             string tempDirectory = System.IO.Path.GetTempPath();
             string sharedFilePath = System.IO.Path.Combine(tempDirectory,guidFilename);
             Dictionary<int, Rubrique> lineToRub = new Dictionary<int, Rubrique>();
-            FileFormatSOLROBEXText format = new FileFormatSOLROBEXText(CurrentDB.Structure.GetGenerator(GeneratorFormat.ExportSOLROBEX));
+            FileFormatSOLROBEXText format = new FileFormatSOLROBEXText(CurrentDB.Structure.GetGenerator(GeneratorFormat.SOLROBEX_Text));
             format.Database = CurrentDB;
             format.Norme = NormeFile;
             format.Progress = dummy;

@@ -11,6 +11,8 @@ using EditeurSOLROBEX.Controls;
 using EditeurSOLROBEX.Utilities;
 using SOLROBEX.Norme.Documentation;
 
+using SousGroupe = SOLROBEX.Database.SousGroupe;
+using Rubrique = SOLROBEX.Database.Rubrique;
 namespace EditeurSOLROBEX
 {
 	public partial class FormMain : System.Windows.Forms.Form

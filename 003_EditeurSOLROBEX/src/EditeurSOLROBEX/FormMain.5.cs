@@ -1,34 +1,18 @@
 using System;
-using System.Data.SQLite;
 using System.Drawing;
-using System.Web;
 using System.Windows.Forms;
 
 using System.Xml.Serialization;
 
-using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.Services;
-using DevExpress.Services.Implementation;
-using DevExpress.XtraBars;
-using DevExpress.XtraBars.Services;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Services;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Scrolling;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Menu;
-using DevExpress.XtraNavBar;
 using DevExpress.XtraPrinting;
 using DevExpress.Data;
 using DevExpress.XtraEditors.Repository;
 
-using Tools.FileTools;
-using Tools.Forms;
-using Tools.Forms.Wizard;
-using Tools.FolderTools;
-using Tools.StringTools;
 
 using SOLROBEX.Norme;
 using SOLROBEX.File;
@@ -36,14 +20,8 @@ using SOLROBEX.Database;
 using SOLROBEX.ControlTool;
 using SOLROBEX.Database.Merger;
 
-using DeclarationEDI;
-using DeclarationEDI.Email;
 
-using EditeurSOLROBEX.DialogForm;
 using EditeurSOLROBEX.GrillesRecap;
-using EditeurSOLROBEX.Process;
-using EditeurSOLROBEX.Process.Cleanup;
-using EditeurSOLROBEX.Process.ForceUnifiedSyntax;
 
 namespace EditeurSOLROBEX
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Privivan.Cloud.Connect.Contracts;
 using Privivan.Cloud.Services.Contracts;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -13,17 +12,16 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.ViewInfo;
 using SOLROBEX;
 using SOLROBEX.Database;
 using SOLROBEX.Database.Errors;
 using SOLROBEX.Database.Merger;
-using SOLROBEX.EmbeddedReports;
-using SOLROBEX.Mail;
 using SOLROBEX.Norme;
-using SOLROBEX.Norme.ControlTool;
+using SOLROBEX.Norme.ControlTools;
 using EditeurSOLROBEX.Controls;
 using Tools;
+using SousGroupe = SOLROBEX.Database.SousGroupe;
+using Rubrique = SOLROBEX.Database.Rubrique;
 
 namespace EditeurSOLROBEX
 {
@@ -643,7 +641,7 @@ namespace EditeurSOLROBEX
 
         DialogResult OuvrirFichier()
         {
-            return OuvrirFichier(true, ReplaceRuleToApply.NoReplaceRule);
+            return OuvrirFichier(true, ReplaceRuleToApply.None);
         }
 
         DialogResult OuvrirFichier(bool warnNotDB, ReplaceRuleToApply applyReplaceRules)
