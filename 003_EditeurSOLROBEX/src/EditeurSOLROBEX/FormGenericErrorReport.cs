@@ -32,11 +32,11 @@ namespace EditeurSOLROBEX
             grid.Errors = errors;
             ok.Text = "OK";
             ok.DialogResult = DialogResult.OK;
-            ok.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
-            ok.Location = new Point(510, 8);
+            ok.Dock = DockStyle.Right;
             Panel bottom = new Panel();
             bottom.Dock = DockStyle.Bottom;
-            bottom.Height = 40;
+            bottom.Height = 36;
+            bottom.Padding = new Padding(6);
             bottom.Controls.Add(ok);
 
             switch (type)
