@@ -4,7 +4,6 @@ using System.ComponentModel;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 using SOLROBEX.ControlTool;
-using SOLROBEX.ControlTool.Message;
 
 namespace EditeurSOLROBEX {
     public partial class FormDADSUCtlParams : Form {
@@ -16,7 +15,7 @@ namespace EditeurSOLROBEX {
             /// </summary>
             bool IToolProperties.HasBadWritableDir { get { return _toolHandler.HasBadWritableDir; } }
 
-            string ToolURL {
+            public string ToolURL {
                 get {
                     if(_toolHandler.Description.CanBeDownloaded) {
                         return _toolHandler.Description.URLs.Download;

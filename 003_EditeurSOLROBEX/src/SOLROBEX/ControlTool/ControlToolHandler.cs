@@ -1,11 +1,13 @@
+using System;
+using System.IO;
 using SOLROBEX.Norme;
 
 namespace SOLROBEX.ControlTool
 {
     /// <summary>
-    /// Un outil de contrôle de la norme, vu pour sa mise à jour.
+    /// Un outil de contrôle de la norme, vu pour sa mise à jour et ses réglages.
     /// </summary>
-    public class ControlToolHandler
+    public class ControlToolHandler : IToolProperties
     {
         public ControlToolHandler(ControlToolDescription description)
         {
@@ -28,6 +30,31 @@ namespace SOLROBEX.ControlTool
         public bool HasDownloadableUpdate
         {
             get { return Description.CanBeDownloaded && !Description.IsUpToDate; }
+        }
+
+        /// <summary>
+        /// Vrai si le dossier temporaire, où l'outil écrit son bilan, n'accepte pas l'écriture.
+        /// </summary>
+        public bool HasBadWritableDir
+        {
+            get
+            {
+                try
+                {
+                    string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                    Directory.CreateDirectory(dir);
+                    Directory.Delete(dir);
+                    return false;
+                }
+                catch (IOException)
+                {
+                    return true;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return true;
+                }
+            }
         }
 
         public void Download()
