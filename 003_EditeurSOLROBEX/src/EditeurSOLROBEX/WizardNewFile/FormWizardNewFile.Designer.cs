@@ -1,4 +1,4 @@
-namespace EditeurSOLROBEX.NewFile
+namespace EditeurSOLROBEX.WizardNewFile
 {
     partial class FormWizardNewFile
     {

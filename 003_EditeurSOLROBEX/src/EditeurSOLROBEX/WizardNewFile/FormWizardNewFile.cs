@@ -12,6 +12,7 @@ using SOLROBEX.File;
 using SOLROBEX.File.SourceAnalyzer;
 using SOLROBEX.Norme;
 using SOLROBEX.Norme.File;
+using Rubrique = SOLROBEX.Norme.Rubrique;
 using Tools;
 using Tools.Form.Wizard;
 using DevExpress.XtraEditors;
@@ -19,7 +20,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid;
 using EditeurSOLROBEX.Properties;
 
-namespace EditeurSOLROBEX.NewFile
+namespace EditeurSOLROBEX.WizardNewFile
 {
     /// <summary>
     /// Formulaire d'assistant pour la création d'un nouveau fichier ou l'import d'un fichier existant
@@ -423,6 +424,7 @@ namespace EditeurSOLROBEX.NewFile
                 gridControlSources.RefreshDataSource();
             };
             timerRefreshSources.Enabled = true;
+            FormClosed += (e, k) => timerRefreshSources.Dispose();
             
             // The window shows in the taskbar only when the program was started directly into one
             // of the creation actions.
@@ -442,9 +444,9 @@ namespace EditeurSOLROBEX.NewFile
 
         /// <summary>
         /// Opens the wizard on the page for a preset action, skipping the welcome and selection
-        /// pages.
+        /// pages. The template, if any, pre-fills the import path.
         /// </summary>
-        public FormWizardNewFile(NormeFileCollection listNormes, ProgramArguments args, Action act)
+        public FormWizardNewFile(NormeFileCollection listNormes, ProgramArguments args, Action act, string template)
             : this(listNormes, args)
         {
             rememberAction = act;
@@ -457,6 +459,7 @@ namespace EditeurSOLROBEX.NewFile
                     break;
                 case Action.Import:
                     radioImport.Checked = true;
+                    txtFilePath.Text = template;
                     wizardNewFileForm.SelectedPage = wizardPageImport;
                     break;
                 case Action.Merge:
@@ -606,7 +609,7 @@ namespace EditeurSOLROBEX.NewFile
             }
             else if (oldPage == wizardPageReport)
             {
-                if (!previous)
+                if (!previous || gridError.IsFatal)
                 {
                     // A fatal error means no usable database, so the user goes back to the source
                     // page instead of the end page.
@@ -777,7 +780,7 @@ namespace EditeurSOLROBEX.NewFile
         private void wizardNewFileForm_AfterSwitchPages(object sender, WizardForm.AfterSwitchPagesEventArgs e)
         {
             var newPage = wizardNewFileForm.Pages[e.NewIndex];
-            if (newPage == wizardPageMergeSources || newPage == wizardPageSelection)
+            if (newPage == wizardPageMergeSources || newPage == wizardPageSelection || newPage == wizardPageImport || (newPage == wizardPageNorme && radioNewFile.Checked))
             {
                 if (dontSelectAction)
                 {
@@ -982,7 +985,7 @@ namespace EditeurSOLROBEX.NewFile
             resultDatabase = file;
             // The standard is taken from the imported file so that keeping it reuses the same
             // NormeFile.
-            selectedNorme = normesDADSU.GetNormeFile(file.Norme);
+            selectedNorme = file != null ? normesDADSU.GetNormeFile(file.Norme) : selectedNorme;
             // Only fatal errors jump directly to the report. Non-fatal ones stay in importErrors
             // and are shown after the standard is applied.
             if (list.Count > 0 && list.IsFatal)
