@@ -1,5 +1,6 @@
 using SOLROBEX.Database;
 using SOLROBEX.Norme;
+using SousGroupe = SOLROBEX.Database.SousGroupe;
 
 namespace EditeurSOLROBEX.GrillesRecap
 {
