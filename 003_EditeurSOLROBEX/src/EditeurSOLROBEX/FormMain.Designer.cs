@@ -178,8 +178,5 @@ namespace EditeurSOLROBEX
         private System.Windows.Forms.TabPage tabPageRecap;
         private EditeurSOLROBEX.StimulReport.EmbeddedReportView embeddedReportView1;
         private System.Windows.Forms.TabPage tabPageData;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
-        private System.Drawing.Size MinimumSize;
     }
 }

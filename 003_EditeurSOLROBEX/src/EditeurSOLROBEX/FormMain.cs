@@ -260,6 +260,10 @@ namespace EditeurSOLROBEX
                 return;
             }
 
+            // Mono raises the tab events while the constructor removes the pages, before the
+            // arguments are set.
+            if (Arguments == null)
+                return;
 
             string titre = ProductName;
 
