@@ -29,6 +29,7 @@ namespace EditeurSOLROBEX
 
         private Fichier currentDB;
         private FileFormatBase importing;
+        private readonly System.Threading.Thread uiThread = System.Threading.Thread.CurrentThread;
         private string currentFilePath;
         private DocumentationIndex documentation;
         private IDictionary<int, ControlToolInfoStorage> controlTools = new Dictionary<int, ControlToolInfoStorage>();
@@ -185,7 +186,8 @@ namespace EditeurSOLROBEX
         /// </summary>
         private void OnImportEnd(FileFormatBase.ProcessType type, string pathname, bool isNative, Fichier file, ErrorCollection errors, IProgression progress)
         {
-            if (InvokeRequired)
+            // Mono answers InvokeRequired false while the window loads: the thread is compared.
+            if (InvokeRequired || System.Threading.Thread.CurrentThread != uiThread)
             {
                 BeginInvoke(new FileFormatBase.ProcessEnd(OnImportEnd), type, pathname, isNative, file, errors, progress);
                 return;
@@ -236,6 +238,7 @@ namespace EditeurSOLROBEX
                 }
             }
             ((IDisposable)progress).Dispose();
+            RefreshForm();
             if (errors.Count > 0 && Visible)
                 new FormGenericErrorReport(errors, FormGenericErrorReport.ProcessType.Import, pathname).ShowDialog(this);
             if (file == null && !Visible)

@@ -16,6 +16,9 @@ namespace EditeurSOLROBEX
             InitializeComponent();
 
             lblInfos.Text = string.Empty;
+            // Worker threads report progress before the window is shown: its handle must exist
+            // for their Invoke calls (Mono refuses them otherwise).
+            CreateHandle();
         }
 
         /// <summary>
@@ -27,6 +30,10 @@ namespace EditeurSOLROBEX
             {
                 components.Dispose();
             }
+            // A modal progress window is closed first, so that its owner is enabled again
+            // (Mono leaves it disabled when the window is only disposed).
+            if (disposing && Visible)
+                Close();
             base.Dispose(disposing);
         }
 

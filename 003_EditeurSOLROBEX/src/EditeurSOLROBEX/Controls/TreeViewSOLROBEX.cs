@@ -504,23 +504,21 @@ namespace EditeurSOLROBEX.Controls
         }
 
         /// <summary>
-        /// Les sous-groupes différés s'écrivent en italique grisé.
+        /// Dessine le texte des noeuds ; les sous-groupes différés s'écrivent en italique grisé.
         /// </summary>
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
             SousGroupe sg = e.Node.Tag as SousGroupe;
-            if (sg == null || !sg.IsDelayed || e.Bounds.IsEmpty)
+            bool delayed = sg != null && sg.IsDelayed;
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            System.Drawing.Font font = e.Node.NodeFont ?? Font;
+            using (System.Drawing.Font italic = new System.Drawing.Font(font, System.Drawing.FontStyle.Italic))
             {
-                e.DrawDefault = true;
-                base.OnDrawNode(e);
-                return;
-            }
-            using (System.Drawing.Font italic = new System.Drawing.Font(e.Node.NodeFont ?? Font, System.Drawing.FontStyle.Italic))
-            {
-                bool selected = (e.State & TreeNodeStates.Selected) != 0;
                 if (selected)
                     e.Graphics.FillRectangle(System.Drawing.SystemBrushes.Highlight, e.Bounds);
-                TextRenderer.DrawText(e.Graphics, e.Node.Text, italic, e.Bounds, selected ? System.Drawing.SystemColors.HighlightText : System.Drawing.SystemColors.GrayText, TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(e.Graphics, e.Node.Text, delayed ? italic : font, e.Bounds,
+                    selected ? System.Drawing.SystemColors.HighlightText : delayed ? System.Drawing.SystemColors.GrayText : ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
             }
             base.OnDrawNode(e);
         }
