@@ -32,7 +32,7 @@ namespace EditeurSOLROBEX
             }
             // A modal progress window is closed first, so that its owner is enabled again
             // (Mono leaves it disabled when the window is only disposed).
-            if (disposing && Visible)
+            if (disposing && Modal)
                 Close();
             base.Dispose(disposing);
         }
