@@ -29,7 +29,7 @@ namespace SOLROBEX.Tests
             session.Progress = progress;
             session.OnControlToolEnd += (handler, db, cancel, errors) => { result = Tuple.Create(cancel, errors); ended.Set(); };
             session.BackgroundRun(new ControlToolInfoStorage(tool) { Sourcepath = txt, LineToRub = lineToRub });
-            Assert.True(ended.WaitOne(30000));
+            MainWindow.Pump(() => ended.WaitOne(0));
             System.IO.File.Delete(txt);
             return result;
         }
