@@ -26,7 +26,8 @@ namespace SOLROBEX.Database
         }
 
         /// <summary>
-        /// La valeur éditée : DateTime pour les dates et les heures (null si vide), sinon le texte.
+        /// La valeur éditée : DateTime pour les dates, "HH:mm" pour les heures (null si vide),
+        /// sinon le texte ; l'heure vidée (DateTime.MinValue) vide la rubrique.
         /// </summary>
         public object ValueDisplay
         {
@@ -34,12 +35,12 @@ namespace SOLROBEX.Database
             {
                 object typed = Rubrique.TypedValue;
                 if (typed is DateTime)
-                    return typed;
+                    return Rubrique.Structure.Nature == NatureType.Time ? (object)((DateTime)typed).ToString("HH:mm") : typed;
                 if (Rubrique.Structure.Nature == NatureType.Date || Rubrique.Structure.Nature == NatureType.Time)
                     return string.IsNullOrEmpty(Rubrique.Value) ? null : Rubrique.Value;
                 return Rubrique.Value;
             }
-            set { Rubrique.TypedValue = value; }
+            set { Rubrique.TypedValue = Equals(value, DateTime.MinValue) ? null : value; }
         }
 
         /// <summary>

@@ -45,6 +45,11 @@ namespace SOLROBEX.Database
 
         public event SousGroupeAction SousGroupeDeleted;
 
+        /// <summary>
+        /// Une modification des données (saisie, ajout, suppression, déplacement, différé).
+        /// </summary>
+        public event EventHandler Edited;
+
         private readonly BindingListErrors errors = new BindingListErrors();
         private readonly object calculation = new object();
         private Dictionary<SousGroupe, Context> sealedContexts;
@@ -420,6 +425,8 @@ namespace SOLROBEX.Database
         {
             Interlocked.Increment(ref changes);
             Dirty = DirtyStatus.Dirty;
+            if (Edited != null)
+                Edited(this, EventArgs.Empty);
         }
 
         internal void OnSousGroupeAdded(SousGroupe sg)

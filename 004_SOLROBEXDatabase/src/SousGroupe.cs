@@ -206,7 +206,12 @@ namespace SOLROBEX.Database
             if (Rubriques == null)
                 Rubriques = new List<Rubrique>();
             if (!Rubriques.Contains(rub))
+            {
+                // Une rubrique vide qui reçoit une valeur prend la place de celle du même code que
+                // le calcul a créée entre-temps.
+                Rubriques.RemoveAll(r => r.Code == rub.Code);
                 Rubriques.Add(rub);
+            }
         }
 
         #endregion
@@ -544,6 +549,8 @@ namespace SOLROBEX.Database
 
         public void SetDelayed(bool delayed)
         {
+            if (Delayed == delayed)
+                return;
             Delayed = delayed;
             OnChanged("Delayed");
         }

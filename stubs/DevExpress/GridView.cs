@@ -341,7 +341,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             _editor.SetBounds(r.X, r.Y, r.Width, Math.Max(r.Height, _editor.Height));
             _editor.PreviewKeyDown += (s, a) => a.IsInputKey |= a.KeyCode == Keys.Enter || a.KeyCode == Keys.Escape;
             _editor.KeyDown += EditorKeyDown;
-            _editor.Leave += (s, a) => CloseEditor(true, false);
+            // Closed once the focus has moved: Mono would give it back to the grid otherwise.
+            _editor.Leave += (s, a) => GridControl.BeginInvoke((Action)(() => CloseEditor(true, false)));
             if (_editor is ComboBox)
                 ((ComboBox)_editor).SelectionChangeCommitted += (s, a) => CloseEditor(true, true);
             GridControl.Controls.Add(_editor);
@@ -385,13 +386,30 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 }
             }
+            Control focused = focusGrid ? null : FocusedIn(GridControl.FindForm());
             GridControl.Controls.Remove(editor);
             if (focusGrid)
                 GridControl.Grid.Focus();
+            else if (focused != null)
+                focused.Focus();
             _editItem.OnLeave(editor);
             editor.Dispose();
             if (_dirty)
                 Populate();
+        }
+
+        /// <summary>The focused control inside c, or null.</summary>
+        private static Control FocusedIn(Control c)
+        {
+            if (c == null || c.Focused)
+                return c;
+            foreach (Control child in c.Controls)
+            {
+                Control f = FocusedIn(child);
+                if (f != null)
+                    return f;
+            }
+            return null;
         }
 
         internal void LayoutChanged()
@@ -404,7 +422,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (row == null || string.IsNullOrEmpty(field))
                 return null;
-            return (_props == null ? null : _props.Find(field, false)) ?? TypeDescriptor.GetProperties(row).Find(field, false);
+            PropertyDescriptor p = _props == null ? null : _props.Find(field, false);
+            // Mono reads a plain list's properties on its first row: a row of another class reads its own.
+            return p != null && p.ComponentType.IsInstanceOfType(row) ? p : TypeDescriptor.GetProperties(row).Find(field, false);
         }
 
         internal string CellText(object row, GridColumn col)

@@ -68,13 +68,18 @@ namespace EditeurSOLROBEX
             set
             {
                 if (currentDB != null)
+                {
                     currentDB.CleanupEnd -= OnCleanupEnd;
+                    currentDB.Edited -= OnEdited;
+                }
                 currentDB = value;
                 controlTools = new Dictionary<int, ControlToolInfoStorage>();
                 if (value == null)
                 {
                     documentation = null;
                     gridControlErrors.DataSource = null;
+                    // Sans onglet choisi : Mono le relirait pendant qu'il le retire si le focus y était.
+                    tabControlMain.SelectedIndex = -1;
                     tabControlMain.TabPages.Clear();
                 }
                 else
@@ -83,6 +88,7 @@ namespace EditeurSOLROBEX
                     foreach (SOLROBEX.Norme.ControlToolDescription tool in value.ControlToolDescriptionsSelected)
                         controlTools.Add(controlTools.Count, new ControlToolInfoStorage(tool));
                     value.CleanupEnd += OnCleanupEnd;
+                    value.Edited += OnEdited;
                     gridControlErrors.DataSource = value.Errors.BindingList;
                     if (tabControlMain.TabPages.Count == 0)
                         tabControlMain.TabPages.AddRange(new TabPage[] { tabPageWelcome, tabPageRecap, tabPageData });
@@ -92,6 +98,14 @@ namespace EditeurSOLROBEX
                 if (FichierChangedEvent != null)
                     FichierChangedEvent(this, EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// Toute modification du fichier (aussi par le menu de l'arbre ou le différé) est à enregistrer.
+        /// </summary>
+        private void OnEdited(object sender, EventArgs e)
+        {
+            IsSaved = false;
         }
 
         public bool IsSaved
@@ -171,9 +185,13 @@ namespace EditeurSOLROBEX
             DownAction.Enabled = CanMoveDownSubGroup();
         }
 
+        /// <summary>
+        /// Le compte des erreurs, et le rapport d'erreurs actif dès qu'il y en a.
+        /// </summary>
         private void timerErrorsCount_Tick(object sender, EventArgs e)
         {
             RefreshStatusBar();
+            VerifierMenuRapportErreursActif();
         }
 
         #endregion

@@ -448,7 +448,11 @@ namespace EditeurSOLROBEX
                 // returns at once.
                 this.Enabled = false;
 
-                Process.Start(siteUri.AbsoluteUri);
+                // Mono n'ouvre pas une adresse par le shell : xdg-open la passe au navigateur.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + siteUri.AbsoluteUri + "\"");
+                else
+                    Process.Start(siteUri.AbsoluteUri);
 
                 // réactiver la form
                 this.Enabled = oldEnabled;
@@ -648,6 +652,9 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToXls(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
+                // Mono n'ouvre pas un document par le shell : xdg-open le passe au programme associé.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();
@@ -665,6 +672,8 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToPdf(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();
@@ -682,6 +691,8 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToRtf(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();
@@ -699,6 +710,8 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToHtml(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();
@@ -757,7 +770,9 @@ namespace EditeurSOLROBEX
                     this.Visible = false;
                     if (!string.IsNullOrEmpty(Arguments.Path))
                     {
-                        ImportFileFromPath(Arguments.Path, Arguments.Path, Arguments.Output, false, SOLROBEX.Database.ReplaceRuleToApply.None);
+                        // Un fichier non reconnu ou absent ferme aussi la fenêtre cachée.
+                        if (ImportFileFromPath(Arguments.Path, Arguments.Path, Arguments.Output, false, SOLROBEX.Database.ReplaceRuleToApply.None) == System.Windows.Forms.DialogResult.Cancel)
+                            this.Close();
 
                     }
                     else
@@ -775,7 +790,9 @@ namespace EditeurSOLROBEX
                     this.Visible = false;
                     if (!string.IsNullOrEmpty(Arguments.Path))
                     {
-                        ImportFileFromPath(Arguments.Path, Arguments.Path, Arguments.DelayedSource, false, SOLROBEX.Database.ReplaceRuleToApply.None);
+                        // Un fichier non reconnu ou absent ferme aussi la fenêtre cachée.
+                        if (ImportFileFromPath(Arguments.Path, Arguments.Path, Arguments.DelayedSource, false, SOLROBEX.Database.ReplaceRuleToApply.None) == System.Windows.Forms.DialogResult.Cancel)
+                            this.Close();
                     }
                     else
                     {

@@ -132,9 +132,11 @@ namespace EditeurSOLROBEX
             succeed = format.Export(sharedFilePath, null, false);
             if ( succeed == false)
             {
-                // If the export fails, the end handler is called with cancel set and the method
+                // If the export fails, the end of all tools runs with cancel set and the method
                 // returns before any tool is started.
-                OnControlToolEnd(null, CurrentDB, true, null);
+                OnEveryControlToolEnd(dummy, CurrentDB, true, null);
+                if (!_progress.IsDisposed)
+                    _progress.ShowDialog(this);
                 return;
             }
 
@@ -332,6 +334,9 @@ namespace EditeurSOLROBEX
             VerifierMenuRapportErreursActif();
 
             gridControl.RefreshDataSource();
+            // Les valeurs calculées et l'aspect des sous-groupes différés se montrent.
+            RefreshForm();
+            treeView.Invalidate();
             // A non-null progressCleanup marks the first cleanup of a command-line start. The
             // requested start action then runs and the form closes.
             if (progressCleanup != null)
@@ -507,7 +512,7 @@ namespace EditeurSOLROBEX
         private void ImprimerSelChilds()
         {
             // Vérification qu'il y a au moins un élément à imprimer
-            if (treeView.Nodes.Count == 0)
+            if (treeView.Nodes.Count == 0 || treeView.SelectedNode == null)
             {
                 MessageBox.Show(EditeurSOLROBEX.Properties.Resources.NothingToPrint, this.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -603,12 +608,11 @@ namespace EditeurSOLROBEX
             if ((gridRecap == null) || (gridRecap.Provider.DataSource == null))
             {
                 MessageBox.Show(EditeurSOLROBEX.Properties.Resources.NoRecapForThisNode, this.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return;
             }
 
-            // When the recap is empty there is no early return, so the temporary grid is still
-            // removed and the main view is rebuilt below.
-            if (gridRecap.Provider.DataSource.Count == 0)
+            // When the recap is missing or empty there is no early return, so the temporary grid
+            // is still removed and the main view is rebuilt below.
+            else if (gridRecap.Provider.DataSource.Count == 0)
             {
                 MessageBox.Show(EditeurSOLROBEX.Properties.Resources.NothingToPrint, this.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }

@@ -123,7 +123,7 @@ namespace EditeurSOLROBEX
 		    docTopic = null;
 
             // Bug #30628 : Click droit sur erreur puis retour sur la zone de saisie crash
-		    if (!e.HitInfo.InRow && CurrentDB == null || !IsDataPage)
+		    if (!e.HitInfo.InRow || CurrentDB == null || !IsDataPage)
 		        return;
 
 		    int rowHandle = this.gridViewErrors.FocusedRowHandle;
@@ -473,6 +473,9 @@ namespace EditeurSOLROBEX
             {
                 StartInfo = { FileName = webUrl, UseShellExecute = true, ErrorDialogParentHandle = this.Handle }
             };
+            // Mono n'ouvre pas une adresse par le shell : xdg-open la passe au navigateur.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                StartProcess.StartInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + webUrl + "\"");
             StartProcess.Start();
         }
 

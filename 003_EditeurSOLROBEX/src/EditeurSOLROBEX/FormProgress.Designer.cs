@@ -30,10 +30,14 @@ namespace EditeurSOLROBEX
             {
                 components.Dispose();
             }
-            // A modal progress window is closed first, so that its owner is enabled again
-            // (Mono leaves it disabled when the window is only disposed).
+            // A modal progress window is only closed: ShowDialog then ends and frees its window
+            // (Mono leaves the owner disabled when it is only disposed, and destroying it while
+            // modal posts a quit that the next message box takes, so ShowDialog never returns).
             if (disposing && Modal)
+            {
                 Close();
+                return;
+            }
             base.Dispose(disposing);
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DXErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 
 namespace SOLROBEX.Database.Errors
 {
@@ -8,8 +10,14 @@ namespace SOLROBEX.Database.Errors
     /// Les erreurs se trient par emplacement puis par gravité, si bien que celles d'un même
     /// élément se suivent.
     /// </summary>
-    public abstract class ErrorBase : IComparable<ErrorBase>
+    public abstract class ErrorBase : IComparable<ErrorBase>, IDXDataErrorInfo
     {
+        /// <summary>
+        /// L'icône de chaque MessageType (dans l'ordre de l'énumération) : les types FPOC
+        /// prennent User1 (erreur), User2 (information) et User3 (avertissement).
+        /// </summary>
+        private static readonly DXErrorType[] Icons = { DXErrorType.User2, DXErrorType.Information, DXErrorType.User3, DXErrorType.Warning, DXErrorType.User1, DXErrorType.Critical };
+
         private string tool = string.Empty;
 
         protected ErrorBase(MessageType type)
@@ -86,6 +94,19 @@ namespace SOLROBEX.Database.Errors
             if (result == 0)
                 result = string.CompareOrdinal(Message, other.Message);
             return result;
+        }
+
+        /// <summary>
+        /// L'icône de la ligne dans la liste des erreurs.
+        /// </summary>
+        public void GetError(ErrorInfo info)
+        {
+            info.ErrorText = Message;
+            info.ErrorType = Icons[(int)ErrorType];
+        }
+
+        public void GetPropertyError(string propertyName, ErrorInfo info)
+        {
         }
 
         public static ErrorBase StrongestError(IEnumerable<ErrorBase> errors)

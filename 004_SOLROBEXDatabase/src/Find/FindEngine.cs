@@ -55,6 +55,9 @@ namespace SOLROBEX.Database.Find
                 }
             }
             int from = positions.FindIndex(p => p.Equals(start));
+            // Une rubrique vide (hors du fichier) : la recherche part de son sous-groupe.
+            if (from < 0)
+                from = positions.FindIndex(p => p.Rubrique == null && p.SousGroupe == start.SousGroupe);
             for (int i = 1; i <= positions.Count; i++)
             {
                 Position p = positions[(from + i) % positions.Count];

@@ -282,6 +282,9 @@ namespace EditeurSOLROBEX.Controls
         public void OnDeleteSousGroupeFichier(SousGroupe ssgrp)
         {
             this.RemoveTreeNode(ssgrp.ID);
+            // Mono ne choisit aucun autre noeud quand le noeud choisi disparaît : le parent le remplace.
+            if (SelectedNode == null && ssgrp.Parent != null)
+                SelectSousGroupe(ssgrp.Parent.ID);
         }
 
 
