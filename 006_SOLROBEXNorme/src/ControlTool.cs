@@ -521,9 +521,7 @@ namespace SOLROBEX.Norme
 				Process p = new Process();
 				p.StartInfo.FileName = this.URLs.Download;
 				p.StartInfo.UseShellExecute = true;
-				// Mono n'ouvre pas une adresse par le shell : xdg-open la passe au navigateur.
-				if (Environment.OSVersion.Platform == PlatformID.Unix)
-					p.StartInfo = new ProcessStartInfo("xdg-open", "\"" + this.URLs.Download + "\"");
+				Tools.ShellOpen.Prepare(p.StartInfo);
 				p.Start();
 			}
 		}

@@ -448,11 +448,7 @@ namespace EditeurSOLROBEX
                 // returns at once.
                 this.Enabled = false;
 
-                // Mono n'ouvre pas une adresse par le shell : xdg-open la passe au navigateur.
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    Process.Start("xdg-open", "\"" + siteUri.AbsoluteUri + "\"");
-                else
-                    Process.Start(siteUri.AbsoluteUri);
+                Process.Start(Tools.ShellOpen.Prepare(new ProcessStartInfo(siteUri.AbsoluteUri)));
 
                 // réactiver la form
                 this.Enabled = oldEnabled;
@@ -652,9 +648,7 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToXls(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
-                // Mono n'ouvre pas un document par le shell : xdg-open le passe au programme associé.
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
+                Tools.ShellOpen.Prepare(process.StartInfo);
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();
@@ -672,8 +666,7 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToPdf(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
+                Tools.ShellOpen.Prepare(process.StartInfo);
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();
@@ -691,8 +684,7 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToRtf(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
+                Tools.ShellOpen.Prepare(process.StartInfo);
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();
@@ -710,8 +702,7 @@ namespace EditeurSOLROBEX
                 this.gridControlErrors.ExportToHtml(saveFileDialog.FileName);
                 Process process = new Process();
                 process.StartInfo.FileName = saveFileDialog.FileName;
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    process.StartInfo = new ProcessStartInfo("xdg-open", "\"" + saveFileDialog.FileName + "\"");
+                Tools.ShellOpen.Prepare(process.StartInfo);
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.ErrorDialogParentHandle = this.Handle;
                 process.Start();

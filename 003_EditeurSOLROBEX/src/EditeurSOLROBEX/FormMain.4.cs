@@ -473,9 +473,7 @@ namespace EditeurSOLROBEX
             {
                 StartInfo = { FileName = webUrl, UseShellExecute = true, ErrorDialogParentHandle = this.Handle }
             };
-            // Mono n'ouvre pas une adresse par le shell : xdg-open la passe au navigateur.
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-                StartProcess.StartInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + webUrl + "\"");
+            Tools.ShellOpen.Prepare(StartProcess.StartInfo);
             StartProcess.Start();
         }
 

@@ -68,15 +68,9 @@ namespace SOLROBEX.Norme.Documentation
             return norme.GetSousGroupe(code) != null || norme.GetRubrique(code) != null;
         }
 
-        /// <summary>
-        /// Ouvre un document ou une page par le système (xdg-open sous Linux).
-        /// </summary>
         private static void Open(string target)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start("xdg-open", "\"" + target + "\"");
-            else
-                Process.Start(target);
+            Process.Start(Tools.ShellOpen.Prepare(new ProcessStartInfo(target)));
         }
 
         private static bool IsUrl(string path)

@@ -93,10 +93,7 @@ namespace PRIVIVAN.Framework.Common.Mail
             }
             try
             {
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    Process.Start("xdg-open", "\"" + eml + "\"");
-                else
-                    Process.Start(eml);
+                Process.Start(Tools.ShellOpen.Prepare(new ProcessStartInfo(eml)));
             }
             catch (Win32Exception e)
             {
