@@ -33,7 +33,7 @@ namespace SOLROBEX.Tests
             form.Close();
 
             string path = SavedSample();
-            form = MainWindow.Open(path);
+            form = MainWindow.Open("-readonly", path);
             MainWindow.Pump(() => MainWindow.File(form) != null);
             TreeViewSOLROBEX tree = MainWindow.Get<TreeViewSOLROBEX>(form, "treeView");
             Assert.Equal(new[] { "Envoi", "Déclaration" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -42,6 +42,8 @@ namespace SOLROBEX.Tests
             tree.SelectedNode = salaries.Nodes[1];
             DevExpress.XtraGrid.Views.Grid.GridView grid = MainWindow.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView");
             Assert.Equal("MARTIN", ((BindableRubrique)grid.GetRow(1)).ValueDisplay);
+            grid.ShowEditor();
+            Assert.Single(MainWindow.Get<Control>(form, "gridControl").Controls);
             Assert.Equal(path, MainWindow.Get<string>(form, "currentFilePath"));
             Assert.Contains(path, form.Text);
             form.Close();

@@ -67,6 +67,7 @@ namespace EditeurSOLROBEX
             openToolStripButton.Enabled = pa.CanOpenAnyFile;
             menuFichierNouveau.Enabled = newToolStripButton.Enabled;
             menuFichierOuvrir.Enabled = openToolStripButton.Enabled;
+            columnVal.OptionsColumn.AllowEdit = pa.CanModify;
 
             timerClipboard = new System.Windows.Forms.Timer();
             timerClipboard.Enabled = true;
