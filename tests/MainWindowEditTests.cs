@@ -253,6 +253,8 @@ namespace SOLROBEX.Tests
             Select(Salaries.Nodes[0]);
             Edit(2, "Jean");
             Assert.Equal("DUPONT Jean", Salaries.Nodes[0].Text);
+            // The calculation that follows refreshes the same rows: the next row keeps the focus.
+            MainWindow.Pump(() => File.Dirty == Fichier.DirtyStatus.None && !MainWindow.Get<bool>(form, "cleanupRunning"));
             Assert.Equal(3, Grid.FocusedRowHandle);
 
             Select(tree.Nodes[1]);
@@ -323,6 +325,18 @@ namespace SOLROBEX.Tests
             MainWindow.Pump(() => find.Enabled);
             Assert.Same(Etablissement.SousGroupes[1], tree.SelectedNode.Tag);
             Assert.Equal("S21.G00.30.002", ((BindableRubrique)Grid.GetRow(Grid.FocusedRowHandle)).Code);
+
+            // From the open editor of MARTIN's name to DUPONT's contract, then the contract's next rubrique.
+            SousGroupe contrat = Etablissement.SousGroupes[0].SousGroupes[0];
+            contrat.GetOrCreateRubrique(contrat.Structure.GetRubrique("S21.G00.40.007")).Value = "01";
+            find.Text = "contrat";
+            MainWindow.Call(form, "toolStripComboBoxFind_KeyDown", find, new KeyEventArgs(Keys.Return));
+            MainWindow.Pump(() => find.Enabled);
+            Assert.Equal(0, Grid.FocusedRowHandle);
+            MainWindow.Call(form, "FormMain_KeyDown", form, new KeyEventArgs(Keys.F3));
+            MainWindow.Pump(() => find.Enabled);
+            Assert.Same(contrat, tree.SelectedNode.Tag);
+            Assert.Equal("S21.G00.40.007", ((BindableRubrique)Grid.GetRow(Grid.FocusedRowHandle)).Code);
 
             find.Text = "introuvable";
             string[] said = MainWindow.Answering(DialogResult.OK, () =>

@@ -97,6 +97,9 @@ namespace DevExpress.XtraGrid
             get { return _dataSource; }
             set
             {
+                // A new list ends the open editor, its value going to the row it was opened on.
+                if (value != _dataSource)
+                    View(v => v.CloseEditor(true, false));
                 IBindingList list = _dataSource as IBindingList;
                 if (list != null)
                     list.ListChanged -= OnListChanged;

@@ -187,6 +187,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private RepositoryItem _editItem;
         private int _editHandle;
         private GridColumn _editColumn;
+        private object _source;
 
         public GridView()
         {
@@ -386,6 +387,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 }
             }
+            // An editor closed while it has the focus gives it to the grid.
+            focusGrid |= editor.ContainsFocus;
             Control focused = focusGrid ? null : FocusedIn(GridControl.FindForm());
             GridControl.Controls.Remove(editor);
             if (focusGrid)
@@ -513,6 +516,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             _list = ds == null ? null : ListBindingHelper.GetList(ds) as IList;
             _props = _list == null ? null : ListBindingHelper.GetListItemProperties(ds);
             BuildRows();
+            // A new data source shows from its first row; a refresh of the same one keeps its place.
+            if (ds != _source)
+            {
+                _source = ds;
+                focus = Rows.Count > 0 ? Rows[0].Handle : focus;
+                first = 0;
+            }
 
             _populating = true;
             g.RowCount = 0;

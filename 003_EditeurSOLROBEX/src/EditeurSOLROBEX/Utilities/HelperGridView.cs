@@ -19,6 +19,14 @@ namespace EditeurSOLROBEX.Utilities
                 foreach (SOLROBEX.Norme.Rubrique structure in sg.Structure.Rubriques)
                     rows.Add(new BindableRubrique(sg.GetOrCreateRubrique(structure)));
             }
+            // Le même sous-groupe garde sa liste, mise à jour : la ligne et l'éditeur ouverts restent.
+            List<BindableRubrique> shown = grid.DataSource as List<BindableRubrique>;
+            if (shown != null && shown.Count > 0 && shown[0].Rubrique.Parent == sg)
+            {
+                shown.Clear();
+                shown.AddRange(rows);
+                rows = shown;
+            }
             grid.MainView = view;
             grid.DataSource = rows;
         }
