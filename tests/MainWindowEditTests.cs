@@ -326,9 +326,10 @@ namespace SOLROBEX.Tests
             Assert.Same(Etablissement.SousGroupes[1], tree.SelectedNode.Tag);
             Assert.Equal("S21.G00.30.002", ((BindableRubrique)Grid.GetRow(Grid.FocusedRowHandle)).Code);
 
-            // From the open editor of MARTIN's name to DUPONT's contract, then the contract's next rubrique.
+            // From the open editor of MARTIN's name to DUPONT's contract, then the contract's next rubrique,
+            // whose value is not in its list: leaving its editor with no choice keeps it.
             SousGroupe contrat = Etablissement.SousGroupes[0].SousGroupes[0];
-            contrat.GetOrCreateRubrique(contrat.Structure.GetRubrique("S21.G00.40.007")).Value = "01";
+            contrat.GetOrCreateRubrique(contrat.Structure.GetRubrique("S21.G00.40.007")).Value = "99";
             find.Text = "contrat";
             MainWindow.Call(form, "toolStripComboBoxFind_KeyDown", find, new KeyEventArgs(Keys.Return));
             MainWindow.Pump(() => find.Enabled);
@@ -337,6 +338,8 @@ namespace SOLROBEX.Tests
             MainWindow.Pump(() => find.Enabled);
             Assert.Same(contrat, tree.SelectedNode.Tag);
             Assert.Equal("S21.G00.40.007", ((BindableRubrique)Grid.GetRow(Grid.FocusedRowHandle)).Code);
+            Grid.FocusedRowHandle = 0;
+            Assert.Equal("99", contrat.GetRubrique("S21.G00.40.007").Value);
 
             find.Text = "introuvable";
             string[] said = MainWindow.Answering(DialogResult.OK, () =>

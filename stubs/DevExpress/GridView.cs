@@ -187,6 +187,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private RepositoryItem _editItem;
         private int _editHandle;
         private GridColumn _editColumn;
+        private object _openValue;
         private object _source;
 
         public GridView()
@@ -338,6 +339,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _editHandle = handle;
             _editColumn = col;
             _editor = _editItem.CreateEditor(GetRowCellValue(handle, col));
+            _openValue = _editItem.GetEditorValue(_editor);
             Rectangle r = Grid.GetCellDisplayRectangle(Grid.CurrentCell.ColumnIndex, Grid.CurrentCell.RowIndex, false);
             _editor.SetBounds(r.X, r.Y, r.Width, Math.Max(r.Height, _editor.Height));
             _editor.PreviewKeyDown += (s, a) => a.IsInputKey |= a.KeyCode == Keys.Enter || a.KeyCode == Keys.Escape;
@@ -363,14 +365,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Closes the editor; a commit stores the parsed value and raises RowUpdated when it changed.</summary>
+        /// <summary>Closes the editor; a commit of an edited value stores it parsed and raises RowUpdated when it changed.</summary>
         internal void CloseEditor(bool commit, bool focusGrid)
         {
             Control editor = _editor;
             if (editor == null)
                 return;
             _editor = null;
-            if (commit)
+            if (commit && !Equals(_editItem.GetEditorValue(editor), _openValue))
             {
                 object value = _editItem.ParseValue(_editItem.GetEditorValue(editor));
                 if (!Equals(value, GetRowCellValue(_editHandle, _editColumn)))
