@@ -372,9 +372,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (editor == null)
                 return;
             _editor = null;
-            if (commit && !Equals(_editItem.GetEditorValue(editor), _openValue))
+            object edited = _editItem.GetEditorValue(editor);
+            if (commit && !Equals(edited, _openValue))
             {
-                object value = _editItem.ParseValue(_editItem.GetEditorValue(editor));
+                object value = _editItem.ParseValue(edited);
                 if (!Equals(value, GetRowCellValue(_editHandle, _editColumn)))
                 {
                     try
