@@ -115,4 +115,14 @@ namespace SOLROBEX.Tests
             Assert.ThrowsAny<Exception>(() => client.GetFileAsync("api/missing"));
         }
     }
+
+    [Collection("LocalServer")]
+    public class WebApiHttpClientWithoutServerTests
+    {
+        [Fact]
+        public void TheConnectionCheckSaysNoWhenNothingAnswers()
+        {
+            Assert.False(new WebApiHttpClient().CheckConnection());
+        }
+    }
 }

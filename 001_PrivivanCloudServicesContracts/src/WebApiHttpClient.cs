@@ -25,10 +25,17 @@ namespace Privivan.Cloud.Services.Contracts
         //Vérifie la connection à distance, pour l'instant en bloquant
         public Boolean CheckConnection()
         {
-            // Blocks the caller; a refused connection surfaces as an AggregateException from
-            // Result rather than a false return.
-            HttpResponseMessage response = Client.GetAsync("/", HttpCompletionOption.ResponseHeadersRead).Result;
-            return response.IsSuccessStatusCode;
+            // Blocks the caller; a refused connection returns false. The response is released
+            // at once, so its connection goes back to the pool.
+            try
+            {
+                using (HttpResponseMessage response = Client.GetAsync("/", HttpCompletionOption.ResponseHeadersRead).Result)
+                    return response.IsSuccessStatusCode;
+            }
+            catch (AggregateException)
+            {
+                return false;
+            }
         }
         #endregion
 
