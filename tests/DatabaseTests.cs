@@ -134,6 +134,7 @@ namespace SOLROBEX.Tests
             BindingListErrors.ErrorFilter filter = new BindingListErrors.ErrorFilter { MergeRubrics = false };
             errors.SetFilter(filter);
             Assert.Equal("Aucune anomalie", errors.DisplayFilterCount);
+            Assert.Equal(string.Format("{0} erreurs", all.Count), errors.DisplayTotalCount);
             filter.Tools.Add(new Message { Source = MessageSource.Editor }.ToolName);
             errors.SetFilter(filter);
             Assert.Equal(all.Count, errors.FilterCount);

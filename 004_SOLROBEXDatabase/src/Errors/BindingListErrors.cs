@@ -142,7 +142,7 @@ namespace SOLROBEX.Database.Errors
       }
 
       /// <summary>
-      /// Reads the same filtered list as FilterWorstType, so the two values are always equal.
+      /// Reads every error, the filter aside, so a hidden error still raises the total severity.
       /// </summary>
       public MessageType TotalWorstType
       {
@@ -150,7 +150,7 @@ namespace SOLROBEX.Database.Errors
          {
             lock (this)
             {
-                ErrorBase err = ErrorBase.StrongestError(_bindingList);
+                ErrorBase err = ErrorBase.StrongestError(AllErrors);
                if (err != null)
                   return err.ErrorType;
                else
@@ -222,7 +222,7 @@ namespace SOLROBEX.Database.Errors
          {
             lock (this)
             {
-               return ErrorCount + WarningCount + InformationCount;
+               return AllErrors.Count;
             }
          }
       }
@@ -339,7 +339,7 @@ namespace SOLROBEX.Database.Errors
       #region Public Functions
       /// <summary>
       /// Swaps the pending sets out under the lock so Refresh can keep queueing while this batch
-      /// runs. The rebinding itself runs outside the lock.
+      /// runs. Each key is then rebound under the lock, one at a time.
       /// </summary>
       public void Rebind()
       {
@@ -355,7 +355,8 @@ namespace SOLROBEX.Database.Errors
         if (ss.Count > 0)
         {
           foreach (SousGroupe ssg in ss.Keys)
-            Rebind(ssg);
+            lock (this)
+              Rebind(ssg);
         }
         if (rb.Count > 0)
         {
@@ -367,7 +368,10 @@ namespace SOLROBEX.Database.Errors
           {
             ++num;
             if (num < 2000)
-              Rebind(rub);
+            {
+              lock (this)
+                Rebind(rub);
+            }
             else
             {
               lock (this)
@@ -491,6 +495,22 @@ namespace SOLROBEX.Database.Errors
       #endregion Internal Functions
 
       #region Private Functions
+      /// <summary>
+      /// Every error of the sous-groupes and rubriques, before filtering.
+      /// </summary>
+      private List<ErrorBase> AllErrors
+      {
+         get
+         {
+            List<ErrorBase> all = new List<ErrorBase>();
+            foreach (IList<ErrorBase> list in _ssgrpErrors.Values)
+               all.AddRange(list);
+            foreach (IList<ErrorBase> list in _rubErrors.Values)
+               all.AddRange(list);
+            return all;
+         }
+      }
+
       private bool HasListError(IEnumerable<ErrorBase> list)
       {
          foreach (ErrorBase err in list)
