@@ -37,6 +37,7 @@ namespace SOLROBEX.File
         {
             // Rafraichir la progression
             RefreshProgression(Properties.Resources.ImportLines, -1);
+            StreamReader sr = null;
             try
             {
                 // Créer le fichier vide
@@ -45,7 +46,7 @@ namespace SOLROBEX.File
                 SOLROBEX.Database.Rubrique currentRubrique = null;
                 
                 /* Ouvrir le fichier */
-                StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("ISO-8859-1"));
+                sr = new StreamReader(filePath, Encoding.GetEncoding("ISO-8859-1"));
                 int nb = 0;
                 // Boucle sur toutes les lignes
                 while (true)
@@ -234,10 +235,6 @@ namespace SOLROBEX.File
                         }
                     }
                 }
-                // The reader is only closed on the normal path; on an exception it is left to
-                // finalization.
-                sr.Close();
-
                 return databaseFile;
             }
             catch (FileNotFoundException ex)
@@ -266,6 +263,12 @@ namespace SOLROBEX.File
                 err.Message = string.Format("{0} ({1}).", Properties.Resources.FileReadError, ex.Message);
                 Errors.Add(err);
                 return null;
+            }
+            finally
+            {
+                // The reader is closed on every path, an exception included.
+                if (sr != null)
+                    sr.Close();
             }
         }
         #endregion
