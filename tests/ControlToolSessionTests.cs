@@ -78,6 +78,7 @@ namespace SOLROBEX.Tests
                 Assert.Null(run.Item2);
                 Assert.StartsWith("L'outil de contrôle n'a pas pu être trouvé", progress.StatusMessage);
             }
+            Assert.ThrowsAny<IOException>(() => new ControlToolCSV(tool.Path + "_bilan.csv"));
         }
     }
 }

@@ -110,6 +110,7 @@ namespace SOLROBEX.Tests
             Assert.Equal("00042", Rules(NatureType.Integer, RubriqueUsage.Obligatoire, 5, 5, "42").ProcessValue());
             Assert.Equal("ABCD", Rules(NatureType.Alphanumerique, RubriqueUsage.Obligatoire, 1, 4, "abcdef", RuleType.UpperCase, RuleType.CutRight).ProcessValue());
             Assert.Equal("CDEF", Rules(NatureType.Alphanumerique, RubriqueUsage.Obligatoire, 1, 4, "ABCDEF", RuleType.CutLeft).ProcessValue());
+            Assert.Equal("", Rules(NatureType.Alphanumerique, RubriqueUsage.Facultative, 1, 4, null, RuleType.UpperCase, RuleType.CutRight).ProcessValue());
             Assert.Equal("", Rules(NatureType.Decimal, RubriqueUsage.Obligatoire, 0, 5, "").ProcessValue());
             ProcessRules zeroRefused = Rules(NatureType.Decimal, RubriqueUsage.Facultative, 0, 5, "0");
             zeroRefused.Constraint = new Constraint { ZeroAccepted = false };

@@ -332,7 +332,8 @@ namespace SOLROBEX.Norme
 					return 0;
 				
 				installedVersion = installedVersion.Replace(".", string.Empty);
-				return int.Parse(installedVersion);
+				int version;
+				return int.TryParse(installedVersion, out version) ? version : 0;
 			}
 		}
 		
@@ -367,9 +368,8 @@ namespace SOLROBEX.Norme
 								string blob = rdr.ReadToEnd();
 								Match m = Regex.Match(blob, this.URLs.Version.RegExp);
 
-								if (m.Success)
+								if (m.Success && int.TryParse(m.Groups[1].Value, out this._DownloadableVersion))
 								{
-									this._DownloadableVersion = int.Parse(m.Groups[1].Value);
 									return this._DownloadableVersion;
 								}
 								else
@@ -546,8 +546,11 @@ namespace SOLROBEX.Norme
 					{
 						if (exited == null)
 						{
-							p.WaitForExit();
-							return (p.ExitCode < 30);
+							using (p)
+							{
+								p.WaitForExit();
+								return (p.ExitCode < 30);
+							}
 						}
 						else
 							return true;

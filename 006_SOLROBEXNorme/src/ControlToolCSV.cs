@@ -12,7 +12,8 @@ namespace SOLROBEX.Norme
 
         /// <summary>
         /// Reads the whole report at construction. Empty lines are skipped. An unknown row prefix
-        /// makes Line.Get throw, which ends reading; rows parsed before it stay in Lines.
+        /// makes Line.Get throw, which ends reading; rows parsed before it stay in Lines. A report
+        /// that cannot be read throws to the caller.
         /// </summary>
         public ControlToolCSV(string path)
         {
@@ -36,7 +37,7 @@ namespace SOLROBEX.Norme
                     }
                 }
             }
-            catch (Exception)
+            catch (NotSupportedException)
             {
             }
         }

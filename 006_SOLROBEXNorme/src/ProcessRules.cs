@@ -169,6 +169,9 @@ namespace SOLROBEX.Norme
 
                     break;
                 case NatureType.Alphanumerique:
+                    // A missing value is an empty one, which the rules below can change.
+                    if (tmpValue == null)
+                        tmpValue = String.Empty;
                     break;
                 case NatureType.FixedCodeList:
                     break;

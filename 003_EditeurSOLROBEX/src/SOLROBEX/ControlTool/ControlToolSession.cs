@@ -66,10 +66,23 @@ namespace SOLROBEX.ControlTool
                 Directory.CreateDirectory(bilanDir);
                 Refresh(tool.Description, 0);
                 string bilan = Path.Combine(bilanDir, Path.GetFileNameWithoutExtension(toolInfo.Sourcepath) + "_bilan.csv");
-                if (tool.Run(toolInfo.Sourcepath, bilanDir) && System.IO.File.Exists(bilan))
+                ControlToolCSV report = null;
+                try
+                {
+                    if (tool.Run(toolInfo.Sourcepath, bilanDir) && System.IO.File.Exists(bilan))
+                        report = new ControlToolCSV(bilan);
+                }
+                // Un bilan illisible n'est pas un bilan sans anomalie : l'outil a échoué.
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+                if (report != null)
                 {
                     errors = new ControlToolsErrors();
-                    foreach (Anomalie anomalie in new ControlToolCSV(bilan).Anomalies)
+                    foreach (Anomalie anomalie in report.Anomalies)
                         errors.Add(ToError(anomalie, tool, toolInfo.LineToRub));
                     Refresh(null, 100);
                 }
