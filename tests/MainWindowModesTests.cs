@@ -130,6 +130,18 @@ namespace SOLROBEX.Tests
             Set(f.GetSousGroupes("S21.G00.11").Single(), "S21.G00.11.001", "00011");
             Assert.Single(MainWindow.Answering(DialogResult.OK, () => MainWindow.Call(form, "Control_Click", null, EventArgs.Empty)));
             Assert.Empty(f.GetSousGroupes("S21.G00.11").Single().Messages);
+
+            // A tool that fails at once, a disabled one, then the checker: the end waits for the checker.
+            Set(f.GetSousGroupes("S21.G00.11").Single(), "S21.G00.11.001", "12A");
+            var tools = MainWindow.Get<System.Collections.Generic.IDictionary<int, SOLROBEX.ControlTool.ControlToolInfoStorage>>(form, "controlTools");
+            SOLROBEX.Norme.ControlToolDescription checker = tools[0].Description, failing = checker.Clone(), disabled = checker.Clone();
+            failing.Path = "/bin/true";
+            disabled.Settings.Enabled = false;
+            tools[0] = new SOLROBEX.ControlTool.ControlToolInfoStorage(failing);
+            tools[1] = new SOLROBEX.ControlTool.ControlToolInfoStorage(disabled);
+            tools[2] = new SOLROBEX.ControlTool.ControlToolInfoStorage(checker);
+            Assert.Empty(MainWindow.Answering(DialogResult.OK, () => MainWindow.Call(form, "Control_Click", null, EventArgs.Empty)));
+            Assert.Single(f.GetSousGroupes("S21.G00.11").Single().Messages);
             MainWindow.Answering(DialogResult.No, form.Close);
         }
     }

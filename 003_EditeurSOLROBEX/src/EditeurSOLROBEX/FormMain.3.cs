@@ -78,7 +78,7 @@ namespace EditeurSOLROBEX
                 // A download is offered only when the tool cannot update itself and an update
                 // exists. Every answer returns, so nothing is checked on this click once the offer
                 // has been shown.
-                bool bTryDownLoad = (false == pair.Value.Tool.CanAutoUpdate) && pair.Value.Tool.HasDownloadableUpdate;
+                bool bTryDownLoad = pair.Value.Tool != null && (false == pair.Value.Tool.CanAutoUpdate) && pair.Value.Tool.HasDownloadableUpdate;
                 // The version-check window is disposed before the question box opens, so it never
                 // stays on screen behind it.
                 formProgress.Dispose();
@@ -151,21 +151,13 @@ namespace EditeurSOLROBEX
                 pair.Value.Sourcepath = sharedFilePath;
                 pair.Value.LineToRub = lineToRub;
 
+                // A disabled tool is never launched, so it leaves the counter of running tools
+                // as it is.
                 if (pair.Value.IsEnabled)
                 {
                     // The launch call comes first in the OR so it always runs, even after an
                     // earlier tool has already set the flag.
                     oneProcessLaunched = (LaunchControlTool(pair.Value, _managerControlToolSession, dummy)==true) || oneProcessLaunched;
-                }
-                else
-                {
-                    lock (CountControlToolFinishedLock)
-                    {
-                        // Disabled tools lower the counter only while it is above zero, so it
-                        // never goes negative.
-                        if (_ControlToolRunning > 0)   // check to take into account AbortControlTool call on disable
-                            --_ControlToolRunning;
-                    }
                 }
             }
             // When nothing was launched, no session will ever finish, so the temporary file is
