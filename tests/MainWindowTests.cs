@@ -37,6 +37,8 @@ namespace SOLROBEX.Tests
             MainWindow.Pump(() => MainWindow.File(form) != null);
             TreeViewSOLROBEX tree = MainWindow.Get<TreeViewSOLROBEX>(form, "treeView");
             Assert.Equal(new[] { "Envoi", "Déclaration" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            tree.RefreshAll(null);
+            Assert.Equal(new[] { "Envoi", "Déclaration" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             TreeNode salaries = tree.Nodes[1].Nodes[0].Nodes[0].Nodes[0];
             Assert.IsType<TreeNodeVirtual>(salaries);
             tree.SelectedNode = salaries.Nodes[1];

@@ -161,6 +161,7 @@ namespace EditeurSOLROBEX.Controls
             {
                 string ID = (node.Tag as SousGroupe).ID;
                 this.treeNodeByID.Remove(ID);
+                (node.Tag as SousGroupe).PropertyChanged -= OnSousGroupeChanged;
             }
             else
             {
@@ -187,6 +188,9 @@ namespace EditeurSOLROBEX.Controls
         #region Clear
         public void Clear()
         {
+            // The sous-groupes shown no longer sort the tree.
+            foreach (TreeNode node in this.treeNodeByID.Values)
+                (node.Tag as SousGroupe).PropertyChanged -= OnSousGroupeChanged;
             this.treeNodeByID.Clear();
             groupNodes.Clear();
             Nodes.Clear();
@@ -226,7 +230,7 @@ namespace EditeurSOLROBEX.Controls
         {
             TreeNodeSOLROBEX node = new TreeNodeSOLROBEX(grp, this.imagesManager);
             // Every added SousGroupe subscribes to OnSousGroupeChanged, so any property change
-            // re-sorts the whole tree. Nothing shown here unsubscribes on remove or clear.
+            // re-sorts the whole tree. Removing its node or clearing the tree unsubscribes it.
             grp.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnSousGroupeChanged);
             
             if (grp.Structure.UseGroup)
@@ -248,9 +252,9 @@ namespace EditeurSOLROBEX.Controls
                     TreeNode fkg = new TreeNodeVirtual(grp.Structure);
                     fkg.SelectedImageKey = fkg.ImageKey = imagesManager.GetImageKey(grp.Structure.GroupName);
                     fkg.Tag = grp.Structure.Code;
-                    // The group node is expanded when the parent is Replie. The later else branch
-                    // and AddGroupeAsTreeNode both expand when it is not Replie.
-                    TreeNode grpNode = this.AddTreeNode(fkg, parentID, false, grp.Parent != null && grp.Parent.Structure.Replie);
+                    // The group node is expanded when the parent is not Replie, as in the later
+                    // else branch and AddGroupeAsTreeNode.
+                    TreeNode grpNode = this.AddTreeNode(fkg, parentID, false, grp.Parent != null && !grp.Parent.Structure.Replie);
                     this.AddTreeNode(node, grpNode, true, true);
                 }
             }
@@ -294,9 +298,8 @@ namespace EditeurSOLROBEX.Controls
         public void RefreshAll(IProgression progress)
         {
             BeginUpdate();
-            // Only Nodes is cleared here. treeNodeByID and groupNodes keep old entries, so
-            // rebuilding the same file hits duplicate keys in Add unless Clear() was called first.
-            Nodes.Clear();
+            // The nodes and both dictionaries are cleared, so the same file can be rebuilt.
+            Clear();
             
             if (this.fichier != null)
             {

@@ -39,13 +39,12 @@ namespace EditeurSOLROBEX.Utilities
 
             if (Result == 0)
             {
-                // Only tx is tested here: when codes tie and tx is virtual, the pair counts as
-                // equal, whatever ty is.
-                if (IsVirtualNode(tx))
+                // When codes tie and either node is virtual, the pair counts as equal, in both
+                // orders.
+                if (IsVirtualNode(tx) || IsVirtualNode(ty))
                     return 0;
 
-                // Reached when tx is not virtual; if ty is a virtual node whose Tag is not a
-                // SousGroupe, sousgroupeY is null and CompareTo receives null.
+                // Reached when neither node is virtual, so both Tags are sous-groupes.
                 SousGroupe sousgroupeX = tx.Tag as SousGroupe;
                 SousGroupe sousgroupeY = ty.Tag as SousGroupe;
 
