@@ -4,6 +4,7 @@ using System.Linq;
 using DevExpress.XtraGrid;
 using EditeurSOLROBEX.GrillesRecap;
 using EditeurSOLROBEX.StimulReport;
+using EditeurSOLROBEX.Utilities;
 using SOLROBEX.Database;
 using SOLROBEX.Norme.ModeleStimul;
 using Xunit;
@@ -11,8 +12,30 @@ using SousGroupe = SOLROBEX.Database.SousGroupe;
 
 namespace SOLROBEX.Tests
 {
+    public class SavedLayouts
+    {
+        public ParametrageLayoutGridRecap Layouts { get; set; }
+        public string After { get; set; }
+    }
+
     public class RecapTests
     {
+        [Fact]
+        public void SavedLayoutsReadBackWithWhatFollowsThem()
+        {
+            ParametrageLayoutGridRecap layouts = new ParametrageLayoutGridRecap();
+            layouts["EXEMPLE-P01"] = new XmlSerialisableDictionary<ModeleRecap> { { "S21.G00.30", new ModeleRecap(new SOLROBEX.Norme.ModeleGrilleRecap { Nom = "Identité" }) } };
+            layouts["VIDE"] = new XmlSerialisableDictionary<ModeleRecap>();
+            System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(SavedLayouts));
+            System.IO.StringWriter text = new System.IO.StringWriter();
+            serializer.Serialize(text, new SavedLayouts { Layouts = layouts, After = "suite" });
+
+            SavedLayouts read = (SavedLayouts)serializer.Deserialize(new System.IO.StringReader(text.ToString()));
+            Assert.Equal("Identité", read.Layouts["EXEMPLE-P01"]["S21.G00.30"].Nom);
+            Assert.Empty(read.Layouts["VIDE"]);
+            Assert.Equal("suite", read.After);
+        }
+
         [Fact]
         public void RecapOfThreeSalariesHasThreeRowsWithTheLayoutColumns()
         {

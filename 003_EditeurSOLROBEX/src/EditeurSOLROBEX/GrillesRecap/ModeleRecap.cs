@@ -76,13 +76,13 @@ namespace EditeurSOLROBEX.GrillesRecap
         }
 
         /// <summary>
-        /// Lit le modèle contenu dans l'élément courant et laisse le lecteur sur la fin de celui-ci,
-        /// que XmlSerialisableDictionary consomme.
+        /// Lit le modèle contenu dans l'élément courant, puis la fin de celui-ci.
         /// </summary>
         public void ReadXml(XmlReader reader)
         {
             reader.Read();
             modele = (ModeleGrilleRecap)serializer.Deserialize(reader);
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)

@@ -18,9 +18,13 @@ namespace EditeurSOLROBEX.Utilities
         public void ReadXml(XmlReader reader)
         {
             Clear();
-            // Moves into the first XmlDico child; with none the dictionary stays empty.
+            // Moves into the first XmlDico child; with none the dictionary stays empty and the
+            // reader steps past its element (the end tag, or the empty element itself).
             if (!reader.ReadToDescendant("XmlDico"))
+            {
+                reader.Read();
                 return;
+            }
 
             while (reader.IsStartElement("XmlDico"))
             {
@@ -36,12 +40,14 @@ namespace EditeurSOLROBEX.Utilities
                 reader.MoveToContent();
 
                 T valeur = new T();
+                // The value reads its XmlDico element whole, closing tag included, so the loop
+                // sees the next sibling.
                 valeur.ReadXml(reader);
                 // Add throws when two entries have the same key.
                 Add(clef, valeur);
-                // Consumes the closing XmlDico tag so the loop sees the next sibling.
-                reader.ReadEndElement();
             }
+            // Consumes the dictionary's own closing tag.
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)

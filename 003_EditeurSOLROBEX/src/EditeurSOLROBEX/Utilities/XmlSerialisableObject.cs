@@ -22,9 +22,14 @@ namespace EditeurSOLROBEX.Utilities
 
         public void ReadXml(XmlReader reader)
         {
-            // This steps past the wrapper element so the XmlSerializer starts at the element of T.
+            // This steps past the wrapper element so the XmlSerializer starts at the element of T,
+            // then past the wrapper's end; an empty wrapper holds no object.
+            bool isEmpty = reader.IsEmptyElement;
             reader.Read(); // read root element
+            if (isEmpty)
+                return;
             Object = (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)
