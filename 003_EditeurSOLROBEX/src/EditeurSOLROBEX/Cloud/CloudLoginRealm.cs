@@ -36,6 +36,7 @@ namespace EditeurSOLROBEX.Cloud
         public CloudLoginRealm(Guid dbID)
             : base(dbID, ConnectHelper.RealmId, "Connect", RealmURL)
         {
+            DBID = dbID;
         }
 
     }

@@ -69,6 +69,9 @@ namespace PRIVIVAN.Payroll.Module.Services.Connect
                     // next.
                     client.Headers.Add("Content-Type", "multipart/form-data; boundary=" + boundary);
                     client.Headers.Add("Content-Encoding", "gzip");
+                    // ISO-8859-1 maps each byte to one character and back, so the files' bytes
+                    // cross the form text unchanged, PDF included.
+                    client.Encoding = Encoding.GetEncoding("ISO-8859-1");
 
                     // Gestion des fichiers
                     string formdataTemplate2 = string.Empty;
@@ -103,7 +106,8 @@ namespace PRIVIVAN.Payroll.Module.Services.Connect
                                 file.CopyTo(m);
                                 // Parentheses and spaces are removed from the file name before
                                 // escaping, so "DSN (1).pdf" becomes "DSN1.pdf". The content is
-                                // passed through client.Encoding as a string.
+                                // passed through client.Encoding (ISO-8859-1) as a string, byte
+                                // for byte.
                                 formItemFile = string.Format("Content-Disposition: form-data; name=bilddatei; filename={1}; filename*=UTF-8''{1}\r\nContent-Type: {2}\r\n\r\n{3}\r\n",
                                                                                            boundary,
                                                                                            Uri.EscapeDataString(Path.GetFileName(localPath.Replace("(", "").Replace(")", "")).Replace(" ","")),
@@ -131,7 +135,7 @@ namespace PRIVIVAN.Payroll.Module.Services.Connect
                     }
 
                     // The whole form goes through client.Encoding, the same encoding used to turn
-                    // the file bytes into text.
+                    // the file bytes into text, which gives the files' bytes back as they were.
                     Byte[] byteArray2 = client.Encoding.GetBytes(formdataTemplate2);
 
                     // Gestion des Dtos
