@@ -107,6 +107,7 @@ namespace EditeurSOLROBEX
             // the end handler.
             fichier.StartImport(pathFile);
             formProgress.ShowDialog(this);
+            formProgress.Dispose();
             // OK only means the import was started, not that it worked; errors are reported from
             // the end-of-import callback.
             return DialogResult.OK;
@@ -599,6 +600,7 @@ namespace EditeurSOLROBEX
             link.Component = this.gridControlErrors;
             link.Landscape = Properties.Settings.Default.Landscape;
             link.PaperKind = PaperKind.A4;
+            link.PrintingSystem.StartPrint -= PrintingSystem_StartPrint;
             link.PrintingSystem.StartPrint += PrintingSystem_StartPrint;
 
             if (onlyPreview)

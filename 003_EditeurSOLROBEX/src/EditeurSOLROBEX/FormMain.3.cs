@@ -487,6 +487,7 @@ namespace EditeurSOLROBEX
             }
             link.PaperKind = System.Drawing.Printing.PaperKind.A4;
             link.Component = gridControl;
+            link.PrintingSystem.StartPrint -= new PrintDocumentEventHandler(PrintingSystem_StartPrint);
             link.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
             link.ShowPreviewDialog();
             // The orientation picked in the preview is saved separately for recap views and other
@@ -615,6 +616,7 @@ namespace EditeurSOLROBEX
                 link.Component = recapGridControl;
                 link.PaperKind = System.Drawing.Printing.PaperKind.A4;
                 link.Landscape = Properties.Settings.Default.LandscapeRecap;
+                link.PrintingSystem.StartPrint -= new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                 link.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                 link.ShowPreviewDialog();
 
@@ -623,6 +625,7 @@ namespace EditeurSOLROBEX
 
             // Destruction du control après utilisation
             this.Controls.Remove(recapGridControl);
+            recapGridControl.Dispose();
 
             // et regénération du gridview apres destruction du control <=> sinon le gridview montre la grille de la dernière impression
             this.treeView_AfterSelect(treeView, new System.Windows.Forms.TreeViewEventArgs(treeView.SelectedNode));
@@ -700,6 +703,7 @@ namespace EditeurSOLROBEX
             link.Component = gridControl;
             link.PaperKind = System.Drawing.Printing.PaperKind.A4;
             link.Landscape = Properties.Settings.Default.Landscape;
+            link.PrintingSystem.StartPrint -= new PrintDocumentEventHandler(PrintingSystem_StartPrint);
             link.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
             link.ShowPreviewDialog();
             // The chosen orientation is kept for the next non-recap print.
@@ -707,6 +711,7 @@ namespace EditeurSOLROBEX
 
             // Destruction de la grille virtuelle
             this.Controls.Remove(gridControl);
+            gridControl.Dispose();
         }
 
         /// <summary>

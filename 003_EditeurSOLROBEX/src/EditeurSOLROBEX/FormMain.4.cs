@@ -475,6 +475,7 @@ namespace EditeurSOLROBEX
             };
             Tools.ShellOpen.Prepare(StartProcess.StartInfo);
             StartProcess.Start();
+            StartProcess.Dispose();
         }
 
         // > Paramètres du programme : "Je déclare"
@@ -483,6 +484,7 @@ namespace EditeurSOLROBEX
             FormParamJeDeclare frmParam = new FormParamJeDeclare();
 
             frmParam.ShowDialog(this);
+            frmParam.Dispose();
 
             this.RefreshForm();
         }

@@ -670,9 +670,11 @@ namespace EditeurSOLROBEX
             if (res == DialogResult.OK)
             {
                 string path = ofd.FileName;
+                ofd.Dispose();
                 return ImportFileFromPath(path, path, null, warnNotDB, applyReplaceRules);
             }
 
+            ofd.Dispose();
             return DialogResult.Cancel;
         }
 

@@ -21,9 +21,11 @@ namespace EditeurSOLROBEX.StimulReport
 
         public static string BuildTempPath()
         {
-            // GetTempFileName creates an empty .tmp file; the path with the .sqlite extension is a
-            // separate, new name.
-            return Path.ChangeExtension(Path.GetTempFileName(), "sqlite");
+            // GetTempFileName creates an empty .tmp file, deleted at once; the path with the
+            // .sqlite extension is a separate, new name.
+            string tempFile = Path.GetTempFileName();
+            File.Delete(tempFile);
+            return Path.ChangeExtension(tempFile, "sqlite");
         }
 
         public void Load(ModeleStimul model)
