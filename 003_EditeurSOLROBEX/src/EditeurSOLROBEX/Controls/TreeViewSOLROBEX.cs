@@ -443,7 +443,6 @@ namespace EditeurSOLROBEX.Controls
         /// </summary>
         public void RefreshAll(IProgression progress, EditeurSOLROBEX.Utilities.ExpandedItems expanded)
         {
-            Clear();
             RefreshAll(progress);
             if (expanded != null && expanded.Count > 0)
                 ApplyExpanded(Nodes, expanded);
