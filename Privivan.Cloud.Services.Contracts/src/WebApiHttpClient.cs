@@ -194,8 +194,7 @@ namespace Privivan.Cloud.Services.Contracts
             // Result blocks and rethrows failures inside an AggregateException.
             var task = PostAsync<TDto, TResponse>(requestUri, data);
             //If the task is a long task use task.Wait to wait until the task completed
-            TResponse response = task.Result;
-            return response;
+            return task.Result;
         }
 
         #endregion
