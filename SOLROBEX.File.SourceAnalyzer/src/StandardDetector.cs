@@ -105,10 +105,10 @@ namespace SOLROBEX.File.SourceAnalyzer
 		private static Collection<AnalyzerBase> GetAnalyzers(NormeFileCollection normes)
 		{
 			Collection<AnalyzerBase> list = new Collection<AnalyzerBase>();
-			Assembly ass = Assembly.GetAssembly(typeof(AnalyzerBase));
+			Assembly assembly = Assembly.GetAssembly(typeof(AnalyzerBase));
 
 			// Investigation de tous les sous-classes existantes de AnalyzerBase
-			Type[] types = ass.GetTypes();
+			Type[] types = assembly.GetTypes();
 			// Only direct subclasses of AnalyzerBase in this assembly are picked up, including
 			// non-public ones such as AnalyzerTXT; a deeper subclass is skipped.
 			foreach (Type type in types)
@@ -118,8 +118,8 @@ namespace SOLROBEX.File.SourceAnalyzer
 					ConstructorInfo ci = type.GetConstructor(new Type[] { typeof(NormeFileCollection) });
 					// Each subclass must declare a constructor taking only a NormeFileCollection;
 					// without it ci is null and the call throws.
-					AnalyzerBase ap = (AnalyzerBase)ci.Invoke(new object[] { normes });
-					list.Add(ap);
+					AnalyzerBase analyzer = (AnalyzerBase)ci.Invoke(new object[] { normes });
+					list.Add(analyzer);
 				}
 			return list;
 		}
