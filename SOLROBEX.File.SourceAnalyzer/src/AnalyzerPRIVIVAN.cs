@@ -28,7 +28,7 @@ namespace SOLROBEX.File.SourceAnalyzer
 					XmlReader xmlRead = new XmlTextReader(srDoc) { XmlResolver = null };
 					// Only the first Norme element in this namespace counts; a file with no such
 					// element, or using another namespace, yields null.
-					if (!xmlRead.ReadToDescendant("Norme", "http://tempuri.org/SOLROBEXDatabase.xsd"))
+					if (!xmlRead.ReadToDescendant("Norme", SOLROBEX.Database.Fichier.XmlNamespace))
 						return null;
 					// The text content of the element is the norm name looked up in the
 					// collection; an unknown name gives whatever GetNormeFile returns for it.
