@@ -146,10 +146,8 @@ namespace SOLROBEX.File
                             steps.Add(curSousGroupe);
                             foreach (Norme.SousGroupe step in steps)
                             {
-                                // Définir le parent
-                                Norme.SousGroupe newEtape = step;
                                 // Créer le sousgroupe
-                                SOLROBEX.Database.SousGroupe newSousGroupe = SOLROBEX.Database.SousGroupe.Create(parent, newEtape, false);
+                                SOLROBEX.Database.SousGroupe newSousGroupe = SOLROBEX.Database.SousGroupe.Create(parent, step, false);
                                 // Si le parent n'a pas de souggroupes, lui fournir
                                 if (parent.SousGroupes == null)
                                 {
