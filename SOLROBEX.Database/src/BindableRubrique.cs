@@ -35,7 +35,7 @@ namespace SOLROBEX.Database
             {
                 object typed = Rubrique.TypedValue;
                 if (typed is DateTime)
-                    return Rubrique.Structure.Nature == NatureType.Time ? (object)((DateTime)typed).ToString("HH:mm") : typed;
+                    return Rubrique.Structure.Nature == NatureType.Time ? ((DateTime)typed).ToString("HH:mm") : typed;
                 if (Rubrique.Structure.Nature == NatureType.Date || Rubrique.Structure.Nature == NatureType.Time)
                     return string.IsNullOrEmpty(Rubrique.Value) ? null : Rubrique.Value;
                 return Rubrique.Value;
