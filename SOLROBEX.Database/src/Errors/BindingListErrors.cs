@@ -317,9 +317,9 @@ namespace SOLROBEX.Database.Errors
       /// <summary>
       /// Information keeps the caller's colour, warnings show in blue and errors in red.
       /// </summary>
-      public static Color GetDisplayColor(Color defColor, MessageType w)
+      public static Color GetDisplayColor(Color defColor, MessageType worst)
       {
-         switch (w)
+         switch (worst)
          {
              case MessageType.InformationFPOC:
              case MessageType.Information:
