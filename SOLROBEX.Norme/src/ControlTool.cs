@@ -204,7 +204,7 @@ namespace SOLROBEX.Norme
 		
 		public ControlToolDescription Clone()
 		{
-			ControlToolDescription clone = new ControlToolDescription()
+			return new ControlToolDescription()
 			{
 				ID = ID,
 				DefaultPaths = DefaultPaths,
@@ -223,8 +223,6 @@ namespace SOLROBEX.Norme
 				_Settings = this._Settings.Clone(),
 				_UpToDate = this._UpToDate
 			};
-			
-			return clone;
 		}
 		
 		/// <remarks/>
