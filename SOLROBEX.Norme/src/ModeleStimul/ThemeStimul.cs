@@ -27,7 +27,7 @@ namespace SOLROBEX.Norme.ModeleStimul
 		{
 			// Equality is decided entirely by the NodeStimul base; this type adds no fields of its
 			// own, so two themes match exactly when their underlying nodes match.
-			return base.Equals(other as NodeStimul);
+			return base.Equals(other);
 		}
 	}
 }
