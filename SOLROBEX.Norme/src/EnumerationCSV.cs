@@ -55,21 +55,21 @@ namespace SOLROBEX.Norme {
             // the load.
             try {
                 using (var reader = new StreamReader(Path, Encoding.GetEncoding("Windows-1252"))) {
-                    string tmp;
-                    while ((tmp = reader.ReadLine()) != null) {
-                        Line t = GetLine(tmp);
-                        if (t != null) {
+                    string data;
+                    while ((data = reader.ReadLine()) != null) {
+                        Line line = GetLine(data);
+                        if (line != null) {
                             // With hasTitle, the first non-comment line becomes the title; blank
                             // and '!' lines before it are skipped, not taken as title.
                             if (hasTitle && _Title == null) {
-                                _Title = t;
+                                _Title = line;
                             } else {
-                                _Lines.Add(t);
+                                _Lines.Add(line);
                             }
                         }
                         // Every raw line, comments and blanks included, is kept in file order so
                         // Save writes the file back with those lines intact.
-                        _Rawlines.Add(new SourcedLine() { Source = tmp, Line = t });
+                        _Rawlines.Add(new SourcedLine() { Source = data, Line = line });
                     }
                 }
             } catch (Exception) { } // ignore les fichiers supprimés
@@ -192,9 +192,9 @@ namespace SOLROBEX.Norme {
             }
             public string ShortName {
                 get {
-                    char? tmp = this.ShortColumn;
+                    char? column = this.ShortColumn;
                     // Null when the line type defines no short-name column, as the base line does.
-                    return tmp == null ? null : this[tmp.Value];
+                    return column == null ? null : this[column.Value];
                 }
             }
             public bool Deleted {
