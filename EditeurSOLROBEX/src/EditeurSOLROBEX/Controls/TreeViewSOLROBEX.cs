@@ -18,8 +18,8 @@ namespace EditeurSOLROBEX.Controls
         #endregion
 
         #region Delegates
-        private delegate TreeNode AddTreeNodeBisThreadSafe(TreeNode node, TreeNode parentNode, bool isNormalMode, bool expandParent);
-        private delegate TreeNode AddTreeNodeThreadSafe(TreeNode node, string parentNodeID, bool isNormalMode);
+        private delegate TreeNode AddTreeNodeBisThreadSafe(TreeNode node, TreeNode parentNode, bool isNormalNode, bool expandParent);
+        private delegate TreeNode AddTreeNodeThreadSafe(TreeNode node, string parentNodeID, bool isNormalNode);
         #endregion
 
         #region Accessors
@@ -145,7 +145,7 @@ namespace EditeurSOLROBEX.Controls
         {
             if (node == null)
                 return;
-            bool rParent = false;
+            bool removeParent = false;
 
             TreeNode parent = node.Parent;
             if (parent != null)
@@ -153,7 +153,7 @@ namespace EditeurSOLROBEX.Controls
                 // The parent is removed afterwards only if it is a virtual group node (string Tag)
                 // and this node is its last child. An empty group node is never left behind.
                 string codeVirtuel = GetCodeSousGroupesNodeVirtuelle(parent);
-                rParent = !String.IsNullOrEmpty(codeVirtuel) && parent.GetNodeCount(false) <= 1;
+                removeParent = !String.IsNullOrEmpty(codeVirtuel) && parent.GetNodeCount(false) <= 1;
             }
 
             string code = GetCodeSousGroupesNodeVirtuelle(node);
@@ -171,7 +171,7 @@ namespace EditeurSOLROBEX.Controls
                 groupNodes[parentSousGroupesID].Remove(code);
             }
             node.Remove();
-            if(rParent)
+            if(removeParent)
                 RemoveTreeNode(parent);
         }
 
@@ -249,12 +249,12 @@ namespace EditeurSOLROBEX.Controls
                 {
                     string parentID = null;
                     if (grp.Parent != null) parentID = grp.Parent.ID;
-                    TreeNode fkg = new TreeNodeVirtual(grp.Structure);
-                    fkg.SelectedImageKey = fkg.ImageKey = imagesManager.GetImageKey(grp.Structure.GroupName);
-                    fkg.Tag = grp.Structure.Code;
+                    TreeNode virtualNode = new TreeNodeVirtual(grp.Structure);
+                    virtualNode.SelectedImageKey = virtualNode.ImageKey = imagesManager.GetImageKey(grp.Structure.GroupName);
+                    virtualNode.Tag = grp.Structure.Code;
                     // The group node is expanded when the parent is not Replie, as in the later
                     // else branch and AddGroupeAsTreeNode.
-                    TreeNode grpNode = this.AddTreeNode(fkg, parentID, false, grp.Parent != null && !grp.Parent.Structure.Replie);
+                    TreeNode grpNode = this.AddTreeNode(virtualNode, parentID, false, grp.Parent != null && !grp.Parent.Structure.Replie);
                     this.AddTreeNode(node, grpNode, true, true);
                 }
             }
@@ -413,10 +413,10 @@ namespace EditeurSOLROBEX.Controls
                 {
                     string parentID = null;
                     if (parentGrp != null) parentID = parentGrp.ID;
-                    TreeNode fkg = new TreeNodeVirtual(grp.Structure);
-                    fkg.SelectedImageKey = fkg.ImageKey = imagesManager.GetImageKey(grp.Structure.GroupName);
-                    fkg.Tag = grp.Structure.Code;
-                    TreeNode grpNode = this.AddTreeNode(fkg, parentID, false, parentGrp != null && !parentGrp.Structure.Replie);
+                    TreeNode virtualNode = new TreeNodeVirtual(grp.Structure);
+                    virtualNode.SelectedImageKey = virtualNode.ImageKey = imagesManager.GetImageKey(grp.Structure.GroupName);
+                    virtualNode.Tag = grp.Structure.Code;
+                    TreeNode grpNode = this.AddTreeNode(virtualNode, parentID, false, parentGrp != null && !parentGrp.Structure.Replie);
                     this.AddTreeNode(node, grpNode, true, true);
                 }
             }
@@ -431,9 +431,9 @@ namespace EditeurSOLROBEX.Controls
                 progress.CurrentValue += grp.Structure.Rubriques.Length;
             // Children are added after their parent node exists, because the lookup by parent ID
             // needs the parent already registered.
-            foreach (SousGroupe grp2 in grp.SafeSousGroupes)
+            foreach (SousGroupe child in grp.SafeSousGroupes)
             {
-                AddGroupeAsTreeNode(grp2, grp, progress);
+                AddGroupeAsTreeNode(child, grp, progress);
             }
             
         }
