@@ -29,10 +29,10 @@ namespace EditeurSOLROBEX.GrillesRecap
 			if (NormeSousGroupes.ModelesRecap == null)
 				return;
 
-			foreach (var o in NormeSousGroupes.ModelesRecap)
+			foreach (var modele in NormeSousGroupes.ModelesRecap)
 			{
 				// One ModeleRecap is built for each model, in the order of the sub-group.
-				Modeles.Add(new ModeleRecap(o));
+				Modeles.Add(new ModeleRecap(modele));
 			}
 		}
 
