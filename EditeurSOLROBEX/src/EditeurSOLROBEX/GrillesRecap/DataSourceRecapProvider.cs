@@ -140,7 +140,7 @@ namespace EditeurSOLROBEX.GrillesRecap
                 }
             }
             // A null tag marks a column that no level owns.
-            col.Tag = null; ;
+            col.Tag = null;
         }
 
         public int GetRubriqueLevel(GridColumn col)
