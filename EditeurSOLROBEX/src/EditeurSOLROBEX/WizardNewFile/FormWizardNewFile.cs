@@ -358,7 +358,7 @@ namespace EditeurSOLROBEX.WizardNewFile
             {
                 get
                 {
-                    string str = null;
+                    string common = null;
                     foreach (var item in this)
                     {
                         var norme = item.Norme;
@@ -367,16 +367,16 @@ namespace EditeurSOLROBEX.WizardNewFile
                             return null;
                         }
 
-                        if (String.IsNullOrEmpty(str))
+                        if (String.IsNullOrEmpty(common))
                         {
-                            str = norme;
+                            common = norme;
                         }
-                        else if (str != norme)
+                        else if (common != norme)
                         {
                             return null;
                         }
                     }
-                    return str;
+                    return common;
                 }
             }
         }
@@ -419,12 +419,12 @@ namespace EditeurSOLROBEX.WizardNewFile
             timerRefreshSources.Interval = 200;
             // MergeSource changes its status asynchronously when its import ends and does not
             // notify the grid. Polling every 200 ms keeps the status column current.
-            timerRefreshSources.Tick += (e, k) =>
+            timerRefreshSources.Tick += (sender, e) =>
             {
                 gridControlSources.RefreshDataSource();
             };
             timerRefreshSources.Enabled = true;
-            FormClosed += (e, k) => timerRefreshSources.Dispose();
+            FormClosed += (sender, e) => timerRefreshSources.Dispose();
             
             // The window shows in the taskbar only when the program was started directly into one
             // of the creation actions.
