@@ -12,11 +12,11 @@ namespace EditeurSOLROBEX.StimulReport
         public string DBPath { get; private set; }
         public Norme Structure { get; private set; }
 
-        public EmbeddedReport(Norme s, string path)
+        public EmbeddedReport(Norme norme, string path)
             : base()
         {
             DBPath = path;
-            Structure = s;
+            Structure = norme;
         }
 
         public static string BuildTempPath()
