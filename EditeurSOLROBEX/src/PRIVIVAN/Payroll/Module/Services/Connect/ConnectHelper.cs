@@ -74,10 +74,10 @@ namespace PRIVIVAN.Payroll.Module.Services.Connect
                     client.Encoding = Encoding.GetEncoding("ISO-8859-1");
 
                     // Gestion des fichiers
-                    string formdataTemplate2 = string.Empty;
+                    string formData = string.Empty;
                     // With no files the body stays empty and no opening boundary is written.
                     if (uploadDto.LocalPaths.Count > 0)
-                        formdataTemplate2 += string.Format("--{0}\r\n", boundary);// Commencer le formulaire
+                        formData += string.Format("--{0}\r\n", boundary);// Commencer le formulaire
                     foreach (string localPath in uploadDto.LocalPaths)
                     {
                         string typeContent = string.Empty;
@@ -121,22 +121,22 @@ namespace PRIVIVAN.Payroll.Module.Services.Connect
                         }
                         // After each part comes either the next boundary or, after the last file,
                         // the closing "--boundary--".
-                        formdataTemplate2 += formItemFile;
+                        formData += formItemFile;
 
                         // Continuer le formulaire
                         if (uploadDto.LocalPaths.IndexOf(localPath) == uploadDto.LocalPaths.Count - 1)
                         {
-                            formdataTemplate2 += string.Format("--{0}--\r\n", boundary);// Terminer le formulaire
+                            formData += string.Format("--{0}--\r\n", boundary);// Terminer le formulaire
                         }
                         else
                         {
-                            formdataTemplate2 += string.Format("--{0}\r\n", boundary);
+                            formData += string.Format("--{0}\r\n", boundary);
                         }
                     }
 
                     // The whole form goes through client.Encoding, the same encoding used to turn
                     // the file bytes into text, which gives the files' bytes back as they were.
-                    Byte[] byteArray2 = client.Encoding.GetBytes(formdataTemplate2);
+                    Byte[] formBytes = client.Encoding.GetBytes(formData);
 
                     // Gestion des Dtos
                     JavaScriptSerializer serializer = new JavaScriptSerializer();
@@ -151,7 +151,7 @@ namespace PRIVIVAN.Payroll.Module.Services.Connect
                     // Write Dtos in web site
                     Byte[] responseArray = client.UploadData(client.BaseAddress + "/api/Send" + "/SendDsnWithFile",
                                                                                            "POST",
-                                                                                           byteArray2);
+                                                                                           formBytes);
 
                     string responseString = Encoding.UTF8.GetString(responseArray);
 
