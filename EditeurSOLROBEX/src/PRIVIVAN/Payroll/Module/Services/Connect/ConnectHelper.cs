@@ -275,9 +275,7 @@ namespace PRIVIVAN.Payroll.Module.Services.Connect
                                                                                       "POST",
                                                                                       Encoding.UTF8.GetBytes(json)));
 
-                    DsnCheckResponseDto response = JsonConvert.DeserializeObject<DsnCheckResponseDto>(responseString);
-
-                    return response;
+                    return JsonConvert.DeserializeObject<DsnCheckResponseDto>(responseString);
 
                 }
             }
