@@ -29,9 +29,9 @@ namespace EditeurSOLROBEX.GrillesRecap
                 Columns.Add(col);
             }
 
-            ModelesRecap norme = new ModelesRecap();
-            norme.Load(sgNorme);
-            modeles = new List<ModeleRecap>(norme);
+            ModelesRecap modelesNorme = new ModelesRecap();
+            modelesNorme.Load(sgNorme);
+            modeles = new List<ModeleRecap>(modelesNorme);
             // Une disposition enregistrée remplace le modèle de même nom ; sinon le premier modèle s'applique.
             ParametrageLayoutGridRecap layouts = ParametrageLayoutGridRecap.Instance();
             if (layouts.ExistLayout(normeNom, sgNorme.Code))
