@@ -3,7 +3,7 @@ namespace EditeurSOLROBEX
     partial class FormMain
     {
         /// <summary>
-        /// The window's controls and components, created by InitializeComponent (FormMain.5.cs).
+        /// The window's controls and components, created by InitializeComponent (FormMain.InitializeComponent.cs).
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraGrid.GridControl gridControl;
