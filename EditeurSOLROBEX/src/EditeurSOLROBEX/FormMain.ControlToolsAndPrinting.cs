@@ -22,7 +22,7 @@ namespace EditeurSOLROBEX
 {
     public partial class FormMain : Form
     {
-        private bool LaunchControlTool(ControlToolInfoStorage toolInfo, ManagerControlToolSession _managerControlToolSession, Tools.IProgression _progress)
+        private bool LaunchControlTool(ControlToolInfoStorage toolInfo, ManagerControlToolSession managerControlToolSession, Tools.IProgression progress)
         {
             // The running-tool counter is only changed under CountControlToolFinishedLock, which
             // OnControlToolEnd also takes, so registering a session and counting it happen as one
@@ -38,10 +38,10 @@ namespace EditeurSOLROBEX
                 
                 ControlToolSession session= ControlToolSession.Alloc(CurrentDB,NormeFile,Application.ProductVersion,
                                                 Arguments.Licence,Arguments.WebKey,Arguments.SalesRange,Arguments.DBID,toolInfo.Description.Niveau);
-                session.Progress = _progress;
+                session.Progress = progress;
                 session.OnControlToolEnd += new ControlToolSession.ControlToolEnd(OnControlToolEnd);
                 session.BackgroundRun(toolInfo);
-                _managerControlToolSession.AddHandler(session);
+                managerControlToolSession.AddHandler(session);
                 ++_ControlToolRunning;
                 return true;
             }
@@ -99,15 +99,15 @@ namespace EditeurSOLROBEX
                  }
             }
 
-            ManagerControlToolSession _managerControlToolSession = new ManagerControlToolSession();  // Sert à gérer la fin de l'outil de controle (Quand il est synchrone, sinon annulé)
-            Tools.IProgression dummy; // on force le type de la fenêtre sur le type demandé (par défaut c'est une progression standard)
+            ManagerControlToolSession managerControlToolSession = new ManagerControlToolSession();  // Sert à gérer la fin de l'outil de controle (Quand il est synchrone, sinon annulé)
+            Tools.IProgression progression; // on force le type de la fenêtre sur le type demandé (par défaut c'est une progression standard)
             if(Properties.Settings.Default.ControlToolWarn)
-               dummy = new FormWarnControlTool();
+               progression = new FormWarnControlTool();
             else
-                dummy = new FormProgress();
+                progression = new FormProgress();
 
-            Form _progress = (Form)dummy;
-            _progress.Owner = this;
+            Form progressForm = (Form)progression;
+            progressForm.Owner = this;
 
             // Controle Tool
             // Nom du fichier à partager
@@ -122,7 +122,7 @@ namespace EditeurSOLROBEX
             FileFormatSOLROBEXText format = new FileFormatSOLROBEXText(CurrentDB.Structure.GetGenerator(GeneratorFormat.SOLROBEX_Text));
             format.Database = CurrentDB;
             format.Norme = NormeFile;
-            format.Progress = dummy;
+            format.Progress = progression;
             // The export fills this map from file lines to rubrics, and every tool gets the same
             // map so its line-based errors can be traced back to rubrics.
             format.LineToRub = lineToRub;
@@ -134,9 +134,9 @@ namespace EditeurSOLROBEX
             {
                 // If the export fails, the end of all tools runs with cancel set and the method
                 // returns before any tool is started.
-                OnEveryControlToolEnd(dummy, CurrentDB, true, null);
-                if (!_progress.IsDisposed)
-                    _progress.ShowDialog(this);
+                OnEveryControlToolEnd(progression, CurrentDB, true, null);
+                if (!progressForm.IsDisposed)
+                    progressForm.ShowDialog(this);
                 return;
             }
 
@@ -157,7 +157,7 @@ namespace EditeurSOLROBEX
                 {
                     // The launch call comes first in the OR so it always runs, even after an
                     // earlier tool has already set the flag.
-                    oneProcessLaunched = (LaunchControlTool(pair.Value, _managerControlToolSession, dummy)==true) || oneProcessLaunched;
+                    oneProcessLaunched = (LaunchControlTool(pair.Value, managerControlToolSession, progression)==true) || oneProcessLaunched;
                 }
             }
             // When nothing was launched, no session will ever finish, so the temporary file is
@@ -172,8 +172,8 @@ namespace EditeurSOLROBEX
             }
             // ShowDialog blocks until the progress window closes, so the shared file stays on disk
             // for as long as the tools may read it.
-            if (!_progress.IsDisposed)
-                _progress.ShowDialog(this);
+            if (!progressForm.IsDisposed)
+                progressForm.ShowDialog(this);
             _EveryControlToolEnd -= new EveryControlToolEnd(OnEveryControlToolEnd);
             File.Delete(sharedFilePath);
         }
