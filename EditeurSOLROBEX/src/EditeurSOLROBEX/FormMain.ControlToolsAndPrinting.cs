@@ -127,9 +127,8 @@ namespace EditeurSOLROBEX
             // map so its line-based errors can be traced back to rubrics.
             format.LineToRub = lineToRub;
             format.ExportAsDemo = true;
-            bool succeed = true;
             //Conversion avant de lancer les modules
-            succeed = format.Export(sharedFilePath, null, false);
+            bool succeed = format.Export(sharedFilePath, null, false);
             if ( succeed == false)
             {
                 // If the export fails, the end of all tools runs with cancel set and the method
