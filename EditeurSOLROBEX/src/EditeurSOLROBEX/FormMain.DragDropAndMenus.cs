@@ -129,7 +129,7 @@ namespace EditeurSOLROBEX
 		    int rowHandle = this.gridViewErrors.FocusedRowHandle;
 
 		    // Both of these handles are treated as "no row", and the items stay disabled.
-		    if (rowHandle == int.MinValue || rowHandle == -1)
+		    if (rowHandle == DevExpress.XtraGrid.GridControl.InvalidRowHandle || rowHandle == -1)
 		        return;
 
             ErrorBase eb = this.gridViewErrors.GetRow(rowHandle) as ErrorBase;
