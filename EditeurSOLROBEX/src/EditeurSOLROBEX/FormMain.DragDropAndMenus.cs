@@ -628,8 +628,6 @@ namespace EditeurSOLROBEX
 
         private void ShowPanelDelayed(bool delayed, SousGroupe ssGrp)
         {
-            Panel panelDelayed = this.panelDelayed;
-
             panelDelayed.Visible = delayed;
 
             if (delayed && ssGrp != null)
