@@ -607,9 +607,9 @@ namespace EditeurSOLROBEX
             TreeNode currentNode = this.treeView.SelectedNode;
             // The selected real node is expected to carry a SousGroupe. Another tag type would
             // make this cast throw.
-            SousGroupe binding = (SousGroupe)currentNode.Tag;
+            SousGroupe ssGroupe = (SousGroupe)currentNode.Tag;
 
-            binding.SetDelayed(this.radioButtonDelay.Checked);
+            ssGroupe.SetDelayed(this.radioButtonDelay.Checked);
         }
 
         private void radioButtonDelay_CheckedChanged(object sender, EventArgs e)
@@ -621,9 +621,9 @@ namespace EditeurSOLROBEX
                 return;
 
             TreeNode currentNode = this.treeView.SelectedNode;
-            SousGroupe binding = (SousGroupe)currentNode.Tag;
+            SousGroupe ssGroupe = (SousGroupe)currentNode.Tag;
 
-            binding.SetDelayed(this.radioButtonDelay.Checked);
+            ssGroupe.SetDelayed(this.radioButtonDelay.Checked);
         }
 
         private void ShowPanelDelayed(bool delayed, SousGroupe ssGrp)
