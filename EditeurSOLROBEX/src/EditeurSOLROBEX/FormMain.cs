@@ -312,7 +312,7 @@ namespace EditeurSOLROBEX
             toolStripComboBoxFind.Enabled = menuOutilsCalc.Enabled;
             
             // Declaring needs a fully calculated file, Dirty equal to None, that is not obsolete
-            // for new files and has no CRM. Export follows the same rule at line 332.
+            // for new files and has no CRM. Export follows the same rule below.
             DeclaretoolStripButton.Enabled = CurrentDB != null && Arguments.CanDeclare && !CurrentDB.Structure.ObsoleteForNewFile && CurrentDB.Dirty == Fichier.DirtyStatus.None && !CurrentDB.HasCRM;
 
             menuItemSendEmail.Enabled = CurrentDB != null;
