@@ -375,7 +375,7 @@ namespace EditeurSOLROBEX
                 // restored.
                 if (IsOnVirtualNode)
                 {
-                    EditeurSOLROBEX.Controls.TreeNodeBase tn = (EditeurSOLROBEX.Controls.TreeNodeBase)treeView.SelectedNode;
+                    TreeNode tn = treeView.SelectedNode;
                     // get the right GridViewRecap (linked to the Norm of selected node)
                     EditeurSOLROBEX.GrillesRecap.GridViewRecap gvr = GetGridViewRecap(treeView.ObtientNormeNodeVirtuelle(tn));
                     if (gvr != null)
