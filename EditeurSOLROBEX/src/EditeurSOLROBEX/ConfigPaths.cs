@@ -14,12 +14,12 @@ namespace EditeurSOLROBEX
         {
             get
             {
-                string r = ConfigurationManager.AppSettings["NormesDirectory"];
-                if (string.IsNullOrEmpty(r))
-                    r = "Normes";
+                string path = ConfigurationManager.AppSettings["NormesDirectory"];
+                if (string.IsNullOrEmpty(path))
+                    path = "Normes";
 
                 // For example "Normes" becomes <StartupPath>\Normes.
-                return Path.IsPathRooted(r) ? r : Path.Combine(Application.StartupPath, r);
+                return Path.IsPathRooted(path) ? path : Path.Combine(Application.StartupPath, path);
             }
         }
 
@@ -27,11 +27,11 @@ namespace EditeurSOLROBEX
         {
             get
             {
-                string r = ConfigurationManager.AppSettings["ImagesPath"];
-                if (string.IsNullOrEmpty(r))
-                    r = "imagesConfig.xml";
+                string path = ConfigurationManager.AppSettings["ImagesPath"];
+                if (string.IsNullOrEmpty(path))
+                    path = "imagesConfig.xml";
 
-                return Path.IsPathRooted(r) ? r : Path.Combine(Application.StartupPath, r);
+                return Path.IsPathRooted(path) ? path : Path.Combine(Application.StartupPath, path);
             }
         }
         public static string JavaDownloadUrl
@@ -39,11 +39,11 @@ namespace EditeurSOLROBEX
             get
             {
                 // This value is returned without any path resolution.
-                string r = ConfigurationManager.AppSettings["JavaDownloadUrl"];
-                if(string.IsNullOrEmpty(r))
-                    r = "https://www.java.com/fr/download/manual.jsp";
+                string url = ConfigurationManager.AppSettings["JavaDownloadUrl"];
+                if(string.IsNullOrEmpty(url))
+                    url = "https://www.java.com/fr/download/manual.jsp";
 
-                return r;
+                return url;
             }
         }
 
