@@ -652,16 +652,16 @@ namespace EditeurSOLROBEX
             colonne.Width = 175;
 
             //Ajout d'une colonne Parent
-            DevExpress.XtraGrid.Columns.GridColumn colonne2 = new DevExpress.XtraGrid.Columns.GridColumn();
-            colonne2.Caption = "Sous-groupe";
-            colonne2.FieldName = "Parent";
-            colonne2.GroupFormat.FormatString = "{1}";
-            colonne2.Name = "columnParent";
-            colonne2.OptionsColumn.AllowEdit = false;
-            colonne2.OptionsColumn.ReadOnly = true;
-            colonne2.OptionsFilter.AllowAutoFilter = false;
-            colonne2.OptionsFilter.AllowFilter = false;
-            colonne2.Width = 175;
+            DevExpress.XtraGrid.Columns.GridColumn colonneParent = new DevExpress.XtraGrid.Columns.GridColumn();
+            colonneParent.Caption = "Sous-groupe";
+            colonneParent.FieldName = "Parent";
+            colonneParent.GroupFormat.FormatString = "{1}";
+            colonneParent.Name = "columnParent";
+            colonneParent.OptionsColumn.AllowEdit = false;
+            colonneParent.OptionsColumn.ReadOnly = true;
+            colonneParent.OptionsFilter.AllowAutoFilter = false;
+            colonneParent.OptionsFilter.AllowFilter = false;
+            colonneParent.Width = 175;
 
             //Ajout d'une vue
             DevExpress.XtraGrid.Views.Grid.GridView view = new DevExpress.XtraGrid.Views.Grid.GridView();
@@ -669,7 +669,7 @@ namespace EditeurSOLROBEX
             // On recupere a un niveau une List Des Columns
             view.Columns.AddRange(columns);  //On recupère la liste des colonnes
             view.Columns.Add(colonne);
-            view.Columns.Add(colonne2);
+            view.Columns.Add(colonneParent);
             view.OptionsBehavior.AutoExpandAllGroups = true; //Toutes les nodes sont développées à l'écran
             view.OptionsView.GroupFooterShowMode = DevExpress.XtraGrid.Views.Grid.GroupFooterShowMode.Hidden;
             view.GroupFormat = "[#image]{1} {2}";
@@ -681,7 +681,7 @@ namespace EditeurSOLROBEX
             view.GroupCount = 2;  // Permet de ne pas avoir que des filtres sur nos grids virtuelles
             view.SortInfo.AddRange(new DevExpress.XtraGrid.Columns.GridColumnSortInfo[] {
                        new DevExpress.XtraGrid.Columns.GridColumnSortInfo(colonne,DevExpress.Data.ColumnSortOrder.Ascending),
-                       new DevExpress.XtraGrid.Columns.GridColumnSortInfo(colonne2,DevExpress.Data.ColumnSortOrder.Ascending)});  // On fait que des tris sut groupe/colonne (pas de tri dans les grids virtuelles)
+                       new DevExpress.XtraGrid.Columns.GridColumnSortInfo(colonneParent,DevExpress.Data.ColumnSortOrder.Ascending)});  // On fait que des tris sut groupe/colonne (pas de tri dans les grids virtuelles)
 
             // Creation de la grille virtuelle
             DevExpress.XtraGrid.GridControl gridControl = new DevExpress.XtraGrid.GridControl();           
