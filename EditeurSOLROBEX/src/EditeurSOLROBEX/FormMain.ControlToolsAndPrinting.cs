@@ -684,22 +684,22 @@ namespace EditeurSOLROBEX
                        new DevExpress.XtraGrid.Columns.GridColumnSortInfo(colonneParent,DevExpress.Data.ColumnSortOrder.Ascending)});  // On fait que des tris sut groupe/colonne (pas de tri dans les grids virtuelles)
 
             // Creation de la grille virtuelle
-            DevExpress.XtraGrid.GridControl gridControl = new DevExpress.XtraGrid.GridControl();           
+            DevExpress.XtraGrid.GridControl virtualGridControl = new DevExpress.XtraGrid.GridControl();           
             // The data source is cleared before the view is attached and set again only after the
             // grid is on the form.
-            gridControl.DataSource = null;  //On fait en sorte de remove l'ancien etat de découpage fichier <=> n4dsexportfilebase bidouillé
-            gridControl.ViewCollection.Add(view);
-            gridControl.MainView = view;
-            gridControl.Visible = true;
-            this.Controls.Add(gridControl);
-            view.GridControl = gridControl;
-            gridControl.DataSource = datasrc;
-            gridControl.Visible = false;
+            virtualGridControl.DataSource = null;  //On fait en sorte de remove l'ancien etat de découpage fichier <=> n4dsexportfilebase bidouillé
+            virtualGridControl.ViewCollection.Add(view);
+            virtualGridControl.MainView = view;
+            virtualGridControl.Visible = true;
+            this.Controls.Add(virtualGridControl);
+            view.GridControl = virtualGridControl;
+            virtualGridControl.DataSource = datasrc;
+            virtualGridControl.Visible = false;
 
             
             //Affichage en Aperçu
             PrintableComponentLink link = new PrintableComponentLink(devExpressPrintSystem);
-            link.Component = gridControl;
+            link.Component = virtualGridControl;
             link.PaperKind = System.Drawing.Printing.PaperKind.A4;
             link.Landscape = Properties.Settings.Default.Landscape;
             link.PrintingSystem.StartPrint -= new PrintDocumentEventHandler(PrintingSystem_StartPrint);
@@ -709,8 +709,8 @@ namespace EditeurSOLROBEX
             Properties.Settings.Default.Landscape = link.Landscape;
 
             // Destruction de la grille virtuelle
-            this.Controls.Remove(gridControl);
-            gridControl.Dispose();
+            this.Controls.Remove(virtualGridControl);
+            virtualGridControl.Dispose();
         }
 
         /// <summary>
